@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChangeCameraRoomButton : MonoBehaviour
+{
+    public GlobalData.CameraRoomsIndex roomToChange;
+
+    public void ChangeRoom()
+    {
+        CameraMovement.Instance.ChangeRoom(this.roomToChange);
+    }
+}

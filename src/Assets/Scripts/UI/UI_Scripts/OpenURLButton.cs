@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class OpenURLButton : MonoBehaviour
+{
+    public string url;
+
+    public void OpenURL()
+    {
+        if(string.IsNullOrEmpty(url))
+            return;
+        
+        Application.OpenURL(url);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class NoConnectionUI : MenuScreen
+{
+
+    public override MenuScreenId ScreenId => MenuScreenId.NoConnectionUI;
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "DefaultCollectible", menuName = "Collectibles Data")]
+public class CollectibleSO : ScriptableObject
+{
+    [SerializeField] public List<CollectibleData> collectibles;
+}

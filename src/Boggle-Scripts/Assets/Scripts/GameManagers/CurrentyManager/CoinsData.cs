@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CoinsData
+{
+  [SerializeField] public int totalCoins;
+
+  public CoinsData() { }
+
+}

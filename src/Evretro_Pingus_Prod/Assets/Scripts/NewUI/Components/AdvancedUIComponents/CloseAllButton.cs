@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CloseAllButton : MonoBehaviour
+{
+    public void OnClickCloseAllButton()
+    {
+        Debug.Log("On Clicked close all button");
+    }
+}

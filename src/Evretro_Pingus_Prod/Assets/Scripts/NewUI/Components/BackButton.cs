@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BackButton : MonoBehaviour
+{
+    public void OnClickButton()
+    {
+        MenuController.instance.GoBack();
+    }
+}

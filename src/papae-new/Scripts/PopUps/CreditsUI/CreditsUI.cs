@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CreditsUI : MenuScreen {
+    
+    public override MenuScreenId ScreenId {
+        get {
+            return MenuScreenId.Credits;
+        }
+    }
+
+}
