@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
 using System.Collections;
-using PathologicalGames;
 using Google2u;
 
 public class ParticleManager : MonoBehaviour
@@ -74,6 +73,12 @@ public class ParticleManager : MonoBehaviour
     public void SpawnBunchOfParticles(int amount, string particleKey, RectTransform transformReference, Vector3 spawnPosition, bool fromWorldPosition, bool useLocal = false, System.Action OnComplete = null, bool moveAndScaleToCenter = false, string textParticle = "")
     {
         StartCoroutine(SpawnBunchOfParticlesCoroutine(amount, particleKey, transformReference, spawnPosition, fromWorldPosition, useLocal, OnComplete, moveAndScaleToCenter, textParticle));
+    }
+
+    // The parameter names of the callers written for other versions, mapped onto the method above
+    public void SpawnBunchOfParticles(int amount, string particleKey, RectTransform transformReference, Vector3 spawnPosition, System.Action onCompleteCallback = null, System.Action callback = null, System.Action onUnitedCallback = null, string conText = "", bool collectWhenFinished = true, bool isCosmetic = false, bool isWorldSpace = false, bool reverseSpawn = false, bool bounce = false)
+    {
+        SpawnBunchOfParticles(amount, particleKey, transformReference, spawnPosition, !isWorldSpace, false, onCompleteCallback ?? callback ?? onUnitedCallback, reverseSpawn, conText);
     }
 
     IEnumerator SpawnBunchOfParticlesCoroutine(int amount, string particleKey, RectTransform transformReference, Vector3 position, bool fromWorldPosition, bool useLocal = false, System.Action OnComplete = null, bool moveAndScaleToCenter = false, string textParticle = "")

@@ -1,5 +1,4 @@
 using System.Collections;
-using Questions.QuestionDialogue;
 using UnityEngine;
 
 public class MissionsManager : MonoBehaviour

@@ -8,9 +8,3 @@ public class PenguinCategorySO : ScriptableObject
     public Penguins.rowIds categoryNameKey;
     
 }
-
-public enum PenguinCategory
-{
-    MaleCategory = 0,
-    FemaleCategory = 1,
-}

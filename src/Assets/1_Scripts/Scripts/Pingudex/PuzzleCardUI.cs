@@ -1,5 +1,4 @@
 using System.Numerics;
-using GlobalData;
 using UnityEngine;
 using UnityEngine.UI;
 using Utility.StringExtentions;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Database;
 
 public class ChestController : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PapaeGames.Utils;
 using UnityEngine;
 
 using System.Numerics;

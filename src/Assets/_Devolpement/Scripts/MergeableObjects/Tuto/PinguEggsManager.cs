@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 
-public enum DespawnType { ByMerge, ByDrag, ByOpenGiftbox}
-public enum SpawnType { ByMerge, ByDrag, ByOpenGiftbox}
+public enum DespawnType { ByMerge, ByDrag, ByOpenGiftbox, ByRecycle}
+public enum SpawnType { ByMerge, ByDrag, ByOpenGiftbox, ByCreate, ByDefault}
 public enum PenguinCategory { Babies, Hardworking, Cooks, Scientists, Pirates, Ninjas, Schoolers, Police, Artists, Firefighters, Superheroes, Kings, DeepSea, Lost, TheSnow, EasterBunny, Queens, Holidays, Winter, Summer, Space, FarWest, None}
 
 public class PinguEggsManager : Singleton<PinguEggsManager>

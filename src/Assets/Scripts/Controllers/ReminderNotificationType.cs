@@ -1,0 +1,11 @@
+public enum ReminderNotificationType
+{
+    BatchArrived,
+    FishermanNotification,
+    PendingPuzzleNotification,
+    PendingToyNotification,
+    PendingMissionsNotification,
+    RouletteNotification,
+    AccelerateBatchNotification,
+    AllMenuNotification
+}

@@ -1,0 +1,5 @@
+public enum DropdownDirection
+{
+    Down,
+    Up
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What occupies a merge base
+/// </summary>
+public enum MergeableType
+{
+    Character,
+    Egg,
+    GiftBox
+}

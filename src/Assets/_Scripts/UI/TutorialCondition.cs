@@ -1,0 +1,22 @@
+public enum TutorialCondition
+{
+    ImportPenguinsTutorial,
+    MergePenguinsTutorial,
+    OpenPenguinStoreTutorial,
+    BuyPenguinTutorial,
+    OpenMenuTutorial,
+    EnterFishermanTutorial,
+    FishermanTutorial,
+    OpenVisitorsBookTutorial,
+    OpenPuzzleCardTutorial,
+    UnlockPuzzlePieceTutorial,
+    AccelerateBatchTutorial,
+    ActivateBuyPenguinsButton,
+    ActivateMenuButton,
+    ActivateVisitorsBookButton,
+    ActivateToysButton,
+    ActivateRoulette,
+    ActivateMissions,
+    EnterToysTutorial,
+    ActivateVippass
+}

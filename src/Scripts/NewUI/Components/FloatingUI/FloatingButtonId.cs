@@ -1,0 +1,9 @@
+public enum FloatingButtonId
+{
+    RouletteNotification,
+    FishermanNotification,
+    BatchNotification,
+    PendingToysCounter,
+    PendingPuzzlesCounter,
+    PendingMissionsCounter
+}

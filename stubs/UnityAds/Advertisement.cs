@@ -1,0 +1,25 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements): shows nothing, records the placement and reports the ad watched to the end.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public static class Advertisement
+    {
+        // The placements shown, in order.
+        public static List<string> Shown = new List<string>();
+
+        public static bool IsReady(string placementId)
+        {
+            return true;
+        }
+
+        public static void Show(string placementId, Action<ShowResult> resultCallback)
+        {
+            Shown.Add(placementId);
+            resultCallback?.Invoke(ShowResult.Finished);
+        }
+    }
+}
