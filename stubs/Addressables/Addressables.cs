@@ -1,4 +1,4 @@
-// Stand-in for Addressables 0.x (UnityEngine.AddressableAssets, UnityEngine.ResourceManagement): addresses loaded at once from Resources.
+// Stand-in for Addressables 0.x (UnityEngine.AddressableAssets, UnityEngine.ResourceManagement): addresses read from Resources, done on the next frame as a bundle load is.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ namespace UnityEngine.ResourceManagement
     {
         TObject Result { get; }
 
-        // Added to a done operation, a handler is called at once.
+        // Added to a done operation, a handler is called at once; otherwise when the operation is done.
         event Action<IAsyncOperation<TObject>> Completed;
     }
 }
@@ -80,7 +80,7 @@ namespace UnityEngine.AddressableAssets
                     Debug.LogError("Addressables: no asset of type " + typeof(TObject).Name + " at address " + address);
                 }
             }
-            return new DoneOperation<TObject>(result as TObject);
+            return new LoadOperation<TObject>(result as TObject);
         }
 
         public static void ReleaseAsset<TObject>(TObject obj) where TObject : class
@@ -93,13 +93,52 @@ namespace UnityEngine.AddressableAssets
             }
         }
 
-        sealed class DoneOperation<TObject> : IAsyncOperation<TObject>
+        static List<Action> pendingCompletions = new List<Action>();
+        static bool tickerAdded;
+
+        static void CompleteDueOperations(float deltaTime)
+        {
+            List<Action> due = pendingCompletions;
+            pendingCompletions = new List<Action>();
+            foreach (Action complete in due)
+            {
+                complete();
+            }
+        }
+
+        // The asset is read at once; the operation is done from the next frame on, when its handlers run.
+        sealed class LoadOperation<TObject> : IAsyncOperation<TObject>
         {
             readonly TObject result;
+            readonly int doneFrame;
+            Action<IAsyncOperation<TObject>> completed;
 
-            internal DoneOperation(TObject result)
+            internal LoadOperation(TObject result)
             {
                 this.result = result;
+                doneFrame = Time.frameCount + 1;
+                if (!tickerAdded)
+                {
+                    tickerAdded = true;
+                    Engine.AddTicker(CompleteDueOperations);
+                }
+                pendingCompletions.Add(Complete);
+            }
+
+            bool IsDone
+            {
+                get { return Time.frameCount >= doneFrame; }
+            }
+
+            void Complete()
+            {
+                if (!IsDone)
+                {
+                    pendingCompletions.Add(Complete);
+                    return;
+                }
+                completed?.Invoke(this);
+                completed = null;
             }
 
             public TObject Result
@@ -109,8 +148,18 @@ namespace UnityEngine.AddressableAssets
 
             public event Action<IAsyncOperation<TObject>> Completed
             {
-                add { value?.Invoke(this); }
-                remove { }
+                add
+                {
+                    if (IsDone)
+                    {
+                        value?.Invoke(this);
+                    }
+                    else
+                    {
+                        completed += value;
+                    }
+                }
+                remove { completed -= value; }
             }
 
             public object Current
@@ -120,7 +169,7 @@ namespace UnityEngine.AddressableAssets
 
             public bool MoveNext()
             {
-                return false;
+                return !IsDone;
             }
 
             public void Reset()

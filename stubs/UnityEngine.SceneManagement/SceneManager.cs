@@ -173,6 +173,7 @@ namespace UnityEngine.SceneManagement
             {
                 s_Active = scene;
             }
+            HashSet<GameObject> before = new HashSet<GameObject>(Engine.s_Objects);
             SceneData outer = s_Building;
             s_Building = scene;
             Engine.s_Suspend++;
@@ -194,9 +195,10 @@ namespace UnityEngine.SceneManagement
             }
             if (Engine.s_Suspend == 0)
             {
+                // the scene's objects, and those the build moved out of it (DontDestroyOnLoad)
                 foreach (GameObject go in Engine.s_Objects.ToArray())
                 {
-                    if (go.m_Scene == scene && !go.m_Destroyed)
+                    if (!before.Contains(go) && !go.m_Destroyed)
                     {
                         Engine.SyncObject(go);
                     }

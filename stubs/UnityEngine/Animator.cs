@@ -38,6 +38,8 @@ namespace UnityEngine
 
         /// <summary>Hosting API: the clips this animator can play, by name (a state or trigger of the same name starts one).</summary>
         public List<AnimationClip> clips = new List<AnimationClip>();
+        /// <summary>Hosting API: the state (clip) played whenever the animator is enabled, Unity's default state.</summary>
+        public string defaultState;
         internal float m_Speed = 1f;
         [NonSerialized] private Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
         [NonSerialized] private Dictionary<string, float> m_Floats = new Dictionary<string, float>();
@@ -128,6 +130,15 @@ namespace UnityEngine
             m_Current = null;
             m_ClipTime = 0f;
             m_NextEvent = 0;
+        }
+
+        internal void OnEnabled()
+        {
+            m_Current = null;
+            if (defaultState != null)
+            {
+                StartClip(defaultState);
+            }
         }
 
         private void StartClip(string name)

@@ -280,6 +280,7 @@ namespace UnityEngine
             if (want && !b.m_EnabledState)
             {
                 b.m_EnabledState = true;
+                (b as Animator)?.OnEnabled();
                 if (mb != null)
                 {
                     Messages.Send(mb, "OnEnable");
