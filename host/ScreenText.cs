@@ -37,7 +37,11 @@ namespace Host
             {
                 text.AppendLine("  " + floatie.name + ": " + Floatie(floatie));
             }
-            ShowArea(text);
+            ShowCoreLoop(text);
+            ShowStore(text);
+            ShowLuck(text);
+            ShowMenu(text);
+            ShowShop(text);
             foreach (ToolTip tip in UnityEngine.Object.FindObjectsOfType<ToolTip>().Where(t => t.IsShowing))
             {
                 text.AppendLine("tooltip " + tip.name + ": " + (tip.tooltipText != null ? tip.tooltipText.text : ""));
@@ -51,7 +55,12 @@ namespace Host
             return text.ToString();
         }
 
-        static partial void ShowArea(StringBuilder text);
+        // what each job's area adds to the screen, in the other files of this class
+        static partial void ShowCoreLoop(StringBuilder text);
+        static partial void ShowStore(StringBuilder text);
+        static partial void ShowLuck(StringBuilder text);
+        static partial void ShowMenu(StringBuilder text);
+        static partial void ShowShop(StringBuilder text);
         static partial void ShowIntro(StringBuilder text);
 
         public static string PenguinName(int order)
