@@ -2,85 +2,85 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// The daily mission: three sub-missions drawn from the game's data, their progress and their rewards
-/// </summary>
-public class MissionRulesTests
+namespace PingoPark.Tests
 {
-    private static MissionsData LoadMissionsData()
+    /// <summary>
+    /// The daily mission: three sub-missions drawn from the game's data, their progress and their rewards
+    /// </summary>
+    public class MissionRulesTests
     {
-        Engine.Reset(typeof(GameDataManager).Assembly);
-        return Resources.Load<MissionsData>("Missions/MissionsData");
-    }
-
-    private static Mission NewMission()
-    {
-        Mission mission = new Mission();
-        mission.ResetMission(LoadMissionsData());
-        return mission;
-    }
-
-    [Fact]
-    public void AResetMissionHasAnEasyANormalAndAHardSubMissionOfDistinctTypes()
-    {
-        MissionsData missionsData = LoadMissionsData();
-        Mission mission = new Mission();
-
-        for (int i = 0; i < 100; i++)
+        private static Mission NewMission()
         {
-            mission.hasClaimedReward = true;
-            mission.ResetMission(missionsData);
-
-            Assert.Equal(new[] { GlobalData.MissionDifficulty.Easy, GlobalData.MissionDifficulty.Normal, GlobalData.MissionDifficulty.Hard },
-                mission.subMissions.Select(x => x.difficulty));
-            Assert.Equal(3, mission.subMissions.Select(x => x.missionType).Distinct().Count());
-            Assert.False(mission.hasClaimedReward);
-            Assert.Equal(missionsData.missionsDuration, mission.remainingTime);
-        }
-    }
-
-    [Fact]
-    public void ProgressCountsOnlyTheSubMissionOfThatTypeAndStopsAtItsGoal()
-    {
-        Mission mission = NewMission();
-        SubMission easy = mission.subMissions[0];
-        Assert.False(easy.IsSubMissionDone());
-
-        for (int i = 0; i < easy.goalAmount + 3; i++)
-        {
-            mission.UpdateMissions(easy.missionType);
+            Mission mission = new Mission();
+            mission.ResetMission(Resources.Load<MissionsData>("Missions/MissionsData"));
+            return mission;
         }
 
-        Assert.Equal(easy.goalAmount, easy.currentAmount);
-        Assert.True(easy.IsSubMissionDone());
-        Assert.Equal(0, mission.subMissions[1].currentAmount);
-        Assert.Equal(0, mission.subMissions[2].currentAmount);
-    }
-
-    [Fact]
-    public void EachFinishedSubMissionIsClaimedOnceAndTheMissionIsDoneWhenAllThreeAre()
-    {
-        Mission mission = NewMission();
-        foreach (SubMission subMission in mission.subMissions)
+        [Fact]
+        public void AResetMissionHasAnEasyANormalAndAHardSubMissionOfDistinctTypes()
         {
-            subMission.currentAmount = subMission.goalAmount;
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            MissionsData missionsData = Resources.Load<MissionsData>("Missions/MissionsData");
+            Mission mission = new Mission();
+
+            for (int i = 0; i < 100; i++)
+            {
+                mission.hasClaimedReward = true;
+                mission.ResetMission(missionsData);
+
+                Assert.Equal(new[] { GlobalData.MissionDifficulty.Easy, GlobalData.MissionDifficulty.Normal, GlobalData.MissionDifficulty.Hard },
+                    mission.subMissions.Select(x => x.difficulty));
+                Assert.Equal(3, mission.subMissions.Select(x => x.missionType).Distinct().Count());
+                Assert.False(mission.hasClaimedReward);
+                Assert.Equal(missionsData.missionsDuration, mission.remainingTime);
+            }
         }
-        Assert.Equal(3, mission.GetFinishedUnclaimedSubMissions());
 
-        RewardObject reward = mission.subMissions[2].ClaimReward();
+        [Fact]
+        public void ProgressCountsOnlyTheSubMissionOfThatTypeAndStopsAtItsGoal()
+        {
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            Mission mission = NewMission();
+            SubMission easy = mission.subMissions[0];
+            Assert.False(easy.IsSubMissionDone());
 
-        Assert.Equal(mission.subMissions[2].rewardType, reward.rewardType);
-        Assert.Equal(mission.subMissions[2].rewardAmount, reward.rewardAmount);
-        Assert.Equal(2, mission.GetFinishedUnclaimedSubMissions());
-        Assert.False(mission.HasFinishedAllSubMissions());
+            for (int i = 0; i < easy.goalAmount + 3; i++)
+            {
+                mission.UpdateMissions(easy.missionType);
+            }
 
-        mission.subMissions[0].ClaimReward();
-        mission.subMissions[1].ClaimReward();
-        Assert.True(mission.HasFinishedAllSubMissions());
+            Assert.Equal(easy.goalAmount, easy.currentAmount);
+            Assert.True(easy.IsSubMissionDone());
+            Assert.Equal(0, mission.subMissions[1].currentAmount);
+            Assert.Equal(0, mission.subMissions[2].currentAmount);
+        }
 
-        RewardObject missionReward = mission.ClaimReward();
-        Assert.Equal(mission.rewardType, missionReward.rewardType);
-        Assert.Equal(mission.rewardAmount, missionReward.rewardAmount);
-        Assert.True(mission.hasClaimedReward);
+        [Fact]
+        public void EachFinishedSubMissionIsClaimedOnceAndTheMissionIsDoneWhenAllThreeAre()
+        {
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            Mission mission = NewMission();
+            foreach (SubMission subMission in mission.subMissions)
+            {
+                subMission.currentAmount = subMission.goalAmount;
+            }
+            Assert.Equal(3, mission.GetFinishedUnclaimedSubMissions());
+
+            RewardObject reward = mission.subMissions[2].ClaimReward();
+
+            Assert.Equal(mission.subMissions[2].rewardType, reward.rewardType);
+            Assert.Equal(mission.subMissions[2].rewardAmount, reward.rewardAmount);
+            Assert.Equal(2, mission.GetFinishedUnclaimedSubMissions());
+            Assert.False(mission.HasFinishedAllSubMissions());
+
+            mission.subMissions[0].ClaimReward();
+            mission.subMissions[1].ClaimReward();
+            Assert.True(mission.HasFinishedAllSubMissions());
+
+            RewardObject missionReward = mission.ClaimReward();
+            Assert.Equal(mission.rewardType, missionReward.rewardType);
+            Assert.Equal(mission.rewardAmount, missionReward.rewardAmount);
+            Assert.True(mission.hasClaimedReward);
+        }
     }
 }

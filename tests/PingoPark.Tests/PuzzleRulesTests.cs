@@ -2,76 +2,81 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Puzzle pieces: drawn as pending, unlocked, and handed out while some remain (the game's ten puzzles of nine pieces)
-/// </summary>
-public class PuzzleRulesTests
+namespace PingoPark.Tests
 {
-    private static PuzzleData LoadPuzzles()
+    /// <summary>
+    /// Puzzle pieces: drawn as pending, unlocked, and handed out while some remain (the game's ten puzzles of nine pieces)
+    /// </summary>
+    public class PuzzleRulesTests
     {
-        Engine.Reset(typeof(GameDataManager).Assembly);
-        PuzzleData puzzleData = new PuzzleData();
-        puzzleData.InitPuzzles(Resources.Load<PinguPuzzleSO>("Puzzles/PuzzlesData"));
-        return puzzleData;
-    }
-
-    [Fact]
-    public void APendingPieceIsNotDrawnAgainAndAPuzzleWithEveryPiecePendingIsNotOffered()
-    {
-        PuzzleData puzzleData = LoadPuzzles();
-        PinguPuzzle puzzle = puzzleData.GetPuzzleByCategory(PenguinCategory.Hardworking);
-        HashSet<int> drawn = new HashSet<int>();
-
-        for (int i = 0; i < 9; i++)
+        private static PuzzleData LoadPuzzles()
         {
-            Assert.Same(puzzle, puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Hardworking));
-            PuzzlePiece piece = puzzle.GetRandomMissingPuzzlePiece();
-            Assert.True(drawn.Add(piece.index));
-            puzzle.SetPendingPiece(piece);
+            PuzzleData puzzleData = new PuzzleData();
+            puzzleData.InitPuzzles(Resources.Load<PinguPuzzleSO>("Puzzles/PuzzlesData"));
+            return puzzleData;
         }
 
-        Assert.Equal(9, puzzleData.GetPendingPiecesAmount());
-        Assert.True(puzzle.CanNotifyPendingPieces());
-        Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Hardworking));
-    }
-
-    [Fact]
-    public void UnlockingMovesAPieceFromPendingToUnlockedAndThePuzzleIsFinishedWhenAllAre()
-    {
-        PuzzleData puzzleData = LoadPuzzles();
-        PinguPuzzle puzzle = puzzleData.GetPuzzleByCategory(PenguinCategory.Babies);
-        puzzle.puzzlePieces.ForEach(puzzle.SetPendingPiece);
-
-        puzzle.UnlockPuzzlePiece(4);
-
-        Assert.Equal(8, puzzleData.GetPendingPiecesAmount());
-        Assert.Equal(1, puzzleData.GetUnlockedPiecesAmount());
-        Assert.False(puzzle.IsPuzzleFinished());
-
-        for (int i = 0; i < 9; i++)
+        [Fact]
+        public void APendingPieceIsNotDrawnAgainAndAPuzzleWithEveryPiecePendingIsNotOffered()
         {
-            puzzle.UnlockPuzzlePiece(i);
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            PuzzleData puzzleData = LoadPuzzles();
+            PinguPuzzle puzzle = puzzleData.GetPuzzleByCategory(PenguinCategory.Hardworking);
+            HashSet<int> drawn = new HashSet<int>();
+
+            for (int i = 0; i < 9; i++)
+            {
+                Assert.Same(puzzle, puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Hardworking));
+                PuzzlePiece piece = puzzle.GetRandomMissingPuzzlePiece();
+                Assert.True(drawn.Add(piece.index));
+                puzzle.SetPendingPiece(piece);
+            }
+
+            Assert.Equal(9, puzzleData.GetPendingPiecesAmount());
+            Assert.True(puzzle.CanNotifyPendingPieces());
+            Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Hardworking));
         }
 
-        Assert.True(puzzle.IsPuzzleFinished());
-        Assert.False(puzzle.CanNotifyPendingPieces());
-        Assert.Equal(1, puzzleData.GetFinishedPuzzlesAmount());
-        Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Babies));
-    }
-
-    [Fact]
-    public void EachPieceIsHandedOutOnceAndTheRemainingCountStopsAtZero()
-    {
-        PinguPuzzle puzzle = LoadPuzzles().GetPuzzleByCategory(PenguinCategory.Cooks);
-
-        for (int i = 0; i < 9; i++)
+        [Fact]
+        public void UnlockingMovesAPieceFromPendingToUnlockedAndThePuzzleIsFinishedWhenAllAre()
         {
-            Assert.True(puzzle.HasRemainigPieces());
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            PuzzleData puzzleData = LoadPuzzles();
+            PinguPuzzle puzzle = puzzleData.GetPuzzleByCategory(PenguinCategory.Babies);
+            puzzle.puzzlePieces.ForEach(puzzle.SetPendingPiece);
+
+            puzzle.UnlockPuzzlePiece(4);
+
+            Assert.Equal(8, puzzleData.GetPendingPiecesAmount());
+            Assert.Equal(1, puzzleData.GetUnlockedPiecesAmount());
+            Assert.False(puzzle.IsPuzzleFinished());
+
+            for (int i = 0; i < 9; i++)
+            {
+                puzzle.UnlockPuzzlePiece(i);
+            }
+
+            Assert.True(puzzle.IsPuzzleFinished());
+            Assert.False(puzzle.CanNotifyPendingPieces());
+            Assert.Equal(1, puzzleData.GetFinishedPuzzlesAmount());
+            Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Babies));
+        }
+
+        [Fact]
+        public void EachPieceIsHandedOutOnceAndTheRemainingCountStopsAtZero()
+        {
+            Engine.Reset(typeof(GameDataManager).Assembly);
+            PinguPuzzle puzzle = LoadPuzzles().GetPuzzleByCategory(PenguinCategory.Cooks);
+
+            for (int i = 0; i < 9; i++)
+            {
+                Assert.True(puzzle.HasRemainigPieces());
+                puzzle.ReduceRemainigPieces();
+            }
             puzzle.ReduceRemainigPieces();
-        }
-        puzzle.ReduceRemainigPieces();
 
-        Assert.False(puzzle.HasRemainigPieces());
-        Assert.Equal(0, puzzle.remainingPieces);
+            Assert.False(puzzle.HasRemainigPieces());
+            Assert.Equal(0, puzzle.remainingPieces);
+        }
     }
 }
