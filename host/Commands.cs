@@ -67,6 +67,10 @@ namespace Host
             {
                 return "nothing named " + name;
             }
+            if (Covered())
+            {
+                return "the screen " + MenuController.instance.CurrentScreen.name + " covers the park";
+            }
             LeanTouch.SimulateDown(target.transform.position);
             Engine.Frame(Game.FrameTime);
             LeanTouch.SimulateUp();
@@ -81,6 +85,10 @@ namespace Host
             if (start == null || end == null)
             {
                 return "nothing named " + (start == null ? from : to);
+            }
+            if (Covered())
+            {
+                return "the screen " + MenuController.instance.CurrentScreen.name + " covers the park";
             }
             Vector2 a = start.transform.position;
             Vector2 b = end.transform.position;
@@ -111,7 +119,7 @@ namespace Host
                 return "no button for " + label;
             }
             Button button = match.GetComponent<Button>();
-            if (!button.interactable)
+            if (!button.interactable || !button.isActiveAndEnabled)
             {
                 return "the button " + match.label + " cannot be pressed now";
             }
@@ -130,6 +138,12 @@ namespace Host
             }
             field.text = text;
             return "";
+        }
+
+        /// <summary>An open menu screen takes the touches, as Lean Touch ignores fingers over the UI</summary>
+        static bool Covered()
+        {
+            return MenuController.instance != null && MenuController.instance.CurrentScreen != null;
         }
 
         /// <summary>The active object of that name (copies from pools answer to their prefab's name)</summary>

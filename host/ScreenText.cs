@@ -96,7 +96,7 @@ namespace Host
             foreach (MenuScreen screen in MenuController.instance.menuScreens.Where(s => s.gameObject.activeInHierarchy && s.IsCanvasActive))
             {
                 text.AppendLine("screen " + screen.name);
-                foreach (Text label in screen.GetComponentsInChildren<Text>().Where(t => t.text.Length > 0))
+                foreach (Text label in screen.GetComponentsInChildren<Text>().Where(t => t.enabled && t.text.Length > 0))
                 {
                     text.AppendLine("  " + label.name + ": " + label.text);
                 }

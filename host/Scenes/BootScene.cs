@@ -86,7 +86,9 @@ namespace Host
 
         static GameObject Penguin()
         {
-            PinguBehavior penguin = Mergeable<PinguBehavior>("Pingu", 0.8f, Clip("merge", 0.3f), Clip("switch", 0.2f));
+            PinguBehavior penguin = Mergeable<PinguBehavior>("Pingu", 0.8f, Clip("idle", 1f, 0f, "ColliderOn"), Clip("merge", 0.3f), Clip("switch", 0.2f, 0.2f, "ColliderOn"));
+            penguin.GetComponent<Animator>().defaultState = "idle";
+            Add<ColliderKey>(penguin.gameObject);
             penguin.selectedSortingOrder = 1;
             return penguin.gameObject;
         }
@@ -94,7 +96,10 @@ namespace Host
         static GameObject GiftBox()
         {
             // opening: the penguin comes out of the box, then the box goes
-            return Mergeable<PinguGiftBox>("PinguGiftBox", 0.8f, Clip("open", 0.6f, 0.4f, "SpawnPenguin", 0.5f, "FinishOpen")).gameObject;
+            PinguGiftBox box = Mergeable<PinguGiftBox>("PinguGiftBox", 0.8f, Clip("idle", 1f, 0f, "ColliderOn"), Clip("switch", 0.2f, 0.2f, "ColliderOn"), Clip("open", 0.6f, 0.4f, "SpawnPenguin", 0.5f, "FinishOpen"));
+            box.GetComponent<Animator>().defaultState = "idle";
+            Add<ColliderKey>(box.gameObject);
+            return box.gameObject;
         }
 
         static GameObject MotorScooter()

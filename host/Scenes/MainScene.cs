@@ -74,7 +74,8 @@ namespace Host
         {
             // first, so that its Start reads the save's version before the other Starts
             Add<GameDataManager>("GameDataManager", null);
-            Add<CurrencyManager>("CurrencyManager", null);
+            // Unity's scene serialization leaves no [Serializable] field null
+            Add<CurrencyManager>("CurrencyManager", null).coinsData = new CoinsData();
             Add<MultiplierController>("MultiplierController", null);
             PingusManager pingus = Add<PingusManager>("PingusManager", null);
             PenguinSO[] penguins = new PenguinSO[50];
@@ -97,11 +98,8 @@ namespace Host
             Add<ChestController>("ChestController", null).chestData = Load<ChestData>("Chest/ChestData");
             SeagullController seagull = Add<SeagullController>("SeagullController", null);
             seagull.minMaxSecondsToWait = new Vector2(60, 120);
-            seagull.rewards = new List<RewardObject>
-            {
-                new RewardObject { rewardType = GlobalData.RewardsType.Coins, probability = 80 },
-                new RewardObject { rewardType = GlobalData.RewardsType.Gems, probability = 20 }
-            };
+            // coins only: the party's end (SeagullPartyTrigger.DisableParty) pays the reward as coins
+            seagull.rewards = new List<RewardObject> { new RewardObject { rewardType = GlobalData.RewardsType.Coins, probability = 100 } };
             seagull.minMaxCoinsRewards = new Vector2(100, 300);
             seagull.minMaxGemRewards = new Vector2(1, 5);
             Add<SparkleManager>("SparkleManager", null).mySparkleData = Load<SparkleData>("Sparkles/SparkleData");

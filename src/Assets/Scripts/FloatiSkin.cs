@@ -16,7 +16,8 @@ public class FloatiSkin : MonoBehaviour
 
         skinsController.SkinsLoaded += ChangeFloatiSprite;
 
-        SubscriptionsController.Instance.OnSubscriptionUpdateData += OnSubscriptionUpdate;
+        if (floatiType == FloatiType.PremiumFloati)
+            SubscriptionsController.Instance.OnSubscriptionUpdateData += OnSubscriptionUpdate;
     }
 
     private void ChangeFloatiSprite()

@@ -30,6 +30,8 @@ public class SeagullPartyTrigger : MonoBehaviour
         IsPartyActive = true;
 
         PartyActivated?.Invoke();
+
+        Invoke("DisableParty", 30f);
     }
 
     public void DisableParty()

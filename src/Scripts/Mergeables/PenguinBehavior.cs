@@ -52,7 +52,7 @@ public class PinguBehavior : MergeableObject
     {
         PinguBehavior pinguBehavior = other as PinguBehavior;
         
-        if(pinguBehavior != null && pinguBehavior.Order == Order && Order < PingusManager.Instance.PenguinsCount)
+        if(pinguBehavior != null && pinguBehavior.Order == Order && Order < PingusManager.Instance.PenguinsCount - 1)
         {
             return true;
         }

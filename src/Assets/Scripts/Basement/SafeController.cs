@@ -57,6 +57,7 @@ public class SafeController : MonoBehaviour
     private bool IsBasementKey(string iKey) {
         switch (CompareWithBasementKeys(ref iKey)) {
             case BasementKeyStatus.GoodCall:
+                AddReward(new NetReward { bundles = new[] { new NetRewardBundle { reward_type = iKey, quantity = 100 } } });
                 return true;
             case BasementKeyStatus.BadCall:
                 break;

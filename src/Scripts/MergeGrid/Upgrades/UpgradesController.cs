@@ -7,6 +7,7 @@ public class UpgradesController : Singleton<UpgradesController>
     public UpgradeBase[] upgradeList;
     private float accumulatedTime;
 
+    void Start() => Initialize();
 
     void Initialize()
     {

@@ -54,6 +54,11 @@ public class FishermanRewardUI : MonoBehaviour
             case ButtonState.Normal:
                 currentState = ButtonState.Asking;
                 break;
+
+            case ButtonState.Asking:
+                fishermanController.SecureRewardType(rewardType);
+                currentState = ButtonState.Selected;
+                break;
         }
 
 

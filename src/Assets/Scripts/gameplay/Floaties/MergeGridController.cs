@@ -170,7 +170,7 @@ public class MergeGridController : Singleton<MergeGridController>
     void OnPenguinSpawn(int order, SpawnType spawnType, MergeableType mergeableType)
     {
         // Just check for penguins evolved.
-        if (spawnType == SpawnType.ByCreate)
+        if (spawnType == SpawnType.ByCreate || spawnType == SpawnType.ByDefault)
             return;
         
         BigInteger gridPenguins = Singleton<GameDataManager>.Instance.GetWorldSavedData().PenguinsData.GridPenguinsValue;

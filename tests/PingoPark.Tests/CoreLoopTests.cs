@@ -1,0 +1,300 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Host;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.Analytics;
+using Xunit;
+
+namespace PingoPark.Tests
+{
+    /// <summary>J3 batch, J4 scooter, J5 merge, J6 recycle bin, J7 accelerate, J8 new floatie, J9 new penguin, J26 tutorials, J31 analytics, J34 particles</summary>
+    public class CoreLoopTests
+    {
+        const string FirstBatch = "wait 25";
+        static readonly string[] CollectFive = Enumerable.Repeat("tap ScooterPingu", 5).ToArray();
+
+        [Fact]
+        public void WhenTheCountdownEndsTheScooterBringsTheBatchsPenguins()
+        {
+            Session game = new Session();
+            Assert.Contains("batch 0  next batch in 00:19", game.Show());
+
+            string screen = game.Run(FirstBatch, "show");
+
+            Assert.Contains("batch 1\n", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
+        }
+
+        [Fact]
+        public void ATapPaysTheEntryAndPutsThePenguinOnAFloatieAndTheEmptyScooterLeaves()
+        {
+            Session game = new Session();
+            string screen = game.Run(FirstBatch, "tap ScooterPingu", "show");
+
+            Assert.Contains("coins 10 ", screen);
+            Assert.Single(On(screen, "PONGO (0)"));
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
+
+            game.Run(CollectFive.Skip(1).ToArray());
+            screen = game.Show();
+            Assert.Contains("coins 50 ", screen);
+            Assert.Equal(5, On(screen, "PONGO (0)").Length);
+            Assert.DoesNotContain("scooter here", screen);
+            Assert.Contains("batch 1  next batch in 00:24", screen);
+            Assert.Equal("", game.Errors);
+        }
+
+        [Fact]
+        public void OnAFullGridThePenguinStaysAndTheThirdTapShowsTheTooltipUntilAFloatieIsFreed()
+        {
+            Session game = new Session();
+            game.Run(FirstBatch);
+            game.Run(CollectFive);
+            game.Run("wait 30", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu");
+            string screen = game.Show();
+            Assert.Equal(7, On(screen, "PONGO (0)").Length);
+            Assert.Contains("coins 70 ", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0)\n", screen);
+            Assert.DoesNotContain("tooltip", screen);
+
+            screen = game.Run("tap ScooterPingu", "show");
+            Assert.Contains("tooltip FullGridTooltip: THE_GRID_IS_FULL", screen);
+
+            string sold = On(screen, "PONGO (0)")[0];
+            screen = game.Run("drag " + sold + " RecycleBin", "press TrashcanPopup.Confirm", "tap ScooterPingu", "show");
+            Assert.Contains("  " + sold + ": PONGO (0)", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0)\n", screen);
+        }
+
+        [Fact]
+        public void AnEqualPenguinMergesAFreeFloatieTakesThePenguinAndAnotherOrderSwitches()
+        {
+            Session game = new Session();
+            game.Run(FirstBatch);
+            string[] pongos = On(game.Run(CollectFive.Append("show").ToArray()), "PONGO (0)");
+
+            string screen = game.Run("drag " + pongos[0] + " " + pongos[1], "show");
+            Assert.Contains("  " + pongos[0] + ": free", screen);
+            Assert.Contains("  " + pongos[1] + ": KEVIN (1)", screen);
+
+            string free = On(screen, "free")[0];
+            screen = game.Run("press NewPinguUI.PlayOutroAnimation", "drag " + pongos[1] + " " + free, "show");
+            Assert.Contains("  " + pongos[1] + ": free", screen);
+            Assert.Contains("  " + free + ": KEVIN (1)", screen);
+
+            screen = game.Run("drag " + pongos[2] + " " + free, "show");
+            Assert.Contains("  " + pongos[2] + ": KEVIN (1)", screen);
+            Assert.Contains("  " + free + ": PONGO (0)", screen);
+
+            // a switched penguin can be dragged again
+            Assert.Contains("  " + pongos[0] + ": KEVIN (1)", game.Run("drag " + pongos[2] + " " + pongos[0], "show"));
+            Assert.Equal("", game.Errors);
+        }
+
+        [Fact]
+        public void PenguinsOfTheLastOrderSwitchInsteadOfMerging()
+        {
+            Session game = Returning(Worlds("", 49, 49));
+
+            string screen = game.Run("drag Floatie00 Floatie01", "show");
+
+            Assert.Contains("Floatie00: SPLATTY (49)", screen);
+            Assert.Contains("Floatie01: SPLATTY (49)", screen);
+            Assert.Equal("", game.Errors);
+        }
+
+        [Fact]
+        public void ThePenguinDroppedOnTheBinIsSoldOnConfirmAndKeptOnCancel()
+        {
+            Session game = new Session();
+            game.Run(FirstBatch);
+            string pongo = On(game.Run(CollectFive.Append("show").ToArray()), "PONGO (0)")[0];
+
+            Assert.Contains("tooltip RecycleTooltip: DRAG_AND_DROP", game.Run("tap RecycleBin", "show"));
+            string screen = game.Run("drag " + pongo + " RecycleBin", "show");
+            Assert.Contains("screen TrashcanPopupUI\n  SellCoinText: 5\n", screen);
+
+            screen = game.Run("press TrashcanPopup.Cancel", "show");
+            Assert.Contains("  " + pongo + ": PONGO (0)", screen);
+            Assert.DoesNotContain("TrashcanPopupUI", screen);
+
+            screen = game.Run("drag " + pongo + " RecycleBin", "press TrashcanPopup.Confirm", "wait 2", "show");
+            Assert.Contains("  " + pongo + ": free", screen);
+            Assert.Contains("coins 55 ", screen);
+        }
+
+        [Fact]
+        public void EachTapTakesASecondOffAndEnoughGemsBringTheBatchNow()
+        {
+            Session game = new Session();
+            float before = BatchController.Instance.CurrentSpawnTime;
+            game.Run("press ReduceBatchTimer.ReduceTimer", "press ReduceBatchTimer.ReduceTimer");
+            // two seconds of frames and two seconds taken off
+            Assert.InRange(before - BatchController.Instance.CurrentSpawnTime, 3.9f, 4.1f);
+
+            game = Returning(batch: BatchTen, gems: 12);
+            string screen = game.Run("press BatchTimer.ShowAcceleratorPopUp", "show");
+            Assert.Contains("screen AcceleratorUI\n  PriceText: 10\n", screen);
+
+            screen = game.Run("press AcceleratorPopUp.AccelerateBatchWithGems", "show");
+            Assert.Contains("coins 0  gems 2", screen);
+            Assert.Contains("batch 11\nscooter", screen);
+            Assert.DoesNotContain("AcceleratorUI", screen);
+        }
+
+        [Fact]
+        public void WithTooFewGemsTheGemStoreOpensAndAnAdBringsTheBatch()
+        {
+            Session game = Returning(batch: BatchTen, gems: 9);
+            game.Run("press BatchTimer.ShowAcceleratorPopUp", "press AcceleratorPopUp.AccelerateBatchWithGems");
+            Assert.True(MenuController.instance.IsScreenShowingById(MenuScreenId.InAppStoreUI));
+            Assert.Contains("batch 10  next batch in", game.Show());
+
+            game.Run("press IAPPopUp.CloseIAPPopUp", "press AcceleratorPopUp.TryToAccelerateWithAd");
+
+            Assert.Single(Advertisement.Shown);
+            Assert.Contains("coins 0  gems 9", game.Show());
+            Assert.Equal(11, BatchController.Instance.CurrentBatch.currentBatch);
+            Assert.Equal(2, BatchController.Instance.CurrentBatch.currentAdsToAccelerate);
+        }
+
+        [Fact]
+        public void TheFifthBatchStartsTheSecondKeyBatchWithItsTimeAndCost()
+        {
+            Session game = Returning(batch: Batch(4, 0, 1, 0));
+            game.Run("wait 6");
+            game.Run(CollectFive);
+
+            Assert.Contains("batch 5  next batch in 00:59", game.Show());
+            Assert.Equal(10, BatchController.Instance.GetAccelerationCost());
+        }
+
+        [Fact]
+        public void AFloatieUnlocksWhenTheGridsWorthPassesItsThresholdAndIsBoughtOnClose()
+        {
+            Session game = Returning(Worlds(Penguins(16, 4), 3, 3));
+            Assert.Contains("screen NewFloatieUI", game.Run("drag Floatie00 Floatie01", "show"));
+            Assert.Contains("Floatie07: locked", game.Show());
+
+            string screen = game.Run("press NewFloatieUI.PlayOutAnimation", "show");
+            Assert.Contains("Floatie07: free", screen);
+            Assert.Contains("Floatie08: locked", screen);
+            Assert.DoesNotContain("NewFloatieUI", screen);
+        }
+
+        [Fact]
+        public void AMergeIntoANewOrderShowsTheNewPenguinAndItsCategory()
+        {
+            Session game = new Session();
+            game.Run(FirstBatch);
+            string[] pongos = On(game.Run(CollectFive.Append("show").ToArray()), "PONGO (0)");
+
+            string screen = game.Run("drag " + pongos[0] + " " + pongos[1], "show");
+            Assert.Contains("new penguin's category: PONGO, KEVIN*, ?, ?, ?\n", screen);
+            Assert.Contains("screen NewPenguinUI\n  Name: Kevin\n", screen);
+            // the grid's worth at the merge, 5 + 2, is below the first floatie's 8
+            Assert.DoesNotContain("NewFloatieUI", screen);
+
+            Assert.DoesNotContain("NewPenguinUI", game.Run("press NewPinguUI.PlayOutroAnimation", "show"));
+            Assert.DoesNotContain("NewPenguinUI", game.Run("drag " + pongos[2] + " " + pongos[3], "show"));
+        }
+
+        [Fact]
+        public void TheCollectHandShowsWhileTheFirstScooterIsHereAndTheMergeHandWhileItsPenguinsFillTheGrid()
+        {
+            Session game = new Session();
+            Assert.DoesNotContain("ImportPenguinsHand", game.Show());
+            Assert.Contains("hands: ImportPenguinsHand", game.Run(FirstBatch, "show"));
+
+            // the first batch's penguins fill the grid of 7
+            game = Returning(Worlds(Penguins(7, 0, 7), 0, 0, 0, 0, 0, 0, 0), Batch(1, 0, 20, -1));
+            Assert.Contains("MergePenguinsHand", game.Show());
+            Assert.DoesNotContain("ImportPenguinsHand", game.Show());
+
+            Assert.DoesNotContain("MergePenguinsHand", game.Run("drag Floatie00 Floatie01", "show"));
+        }
+
+        [Fact]
+        public void MergesFloatiesAndAccelerationsReachTheAnalytics()
+        {
+            Session game = Returning(Worlds(Penguins(16, 3), 3, 3), BatchTen);
+            game.Run("drag Floatie00 Floatie01", "press NewPinguUI.PlayOutroAnimation", "press NewFloatieUI.PlayOutAnimation");
+            game.Run("press BatchTimer.ShowAcceleratorPopUp", "press AcceleratorPopUp.TryToAccelerateWithAd");
+
+            Assert.Equal(3, Analytics.Events.Count);
+            Assert.Equal(4, Analytics.Events.Single(e => e.Name == "unlock_penguin").Data["order"]);
+            Assert.Equal(0, Analytics.Events.Single(e => e.Name == "unlock_floatie").Data["index"]);
+            Assert.Equal("SeeAd", Analytics.Events.Single(e => e.Name == "accelerate_batch").Data["currency"]);
+        }
+
+        [Fact]
+        public void CoinsAndGemsFlyToTheCountersAndAreAddedWhenTheyArrive()
+        {
+            Session game = new Session();
+            game.Run(FirstBatch);
+            string pongo = On(game.Run(CollectFive.Append("show").ToArray()), "PONGO (0)")[0];
+            game.Run("drag " + pongo + " RecycleBin");
+
+            Object.FindObjectOfType<TrashcanPopup>().Confirm();
+            SafeController.instance.TryReward("gems");
+            Engine.Advance(0.5f, Game.FrameTime);
+            Assert.Equal(50, CurrencyManager.Instance.TotalCoins);
+            Assert.Equal(0, CurrencyManager.Instance.Gems);
+            Assert.NotNull(Commands.Find("CoinsParticle"));
+            Assert.NotNull(Commands.Find("GemParticle"));
+
+            Engine.Advance(1f, Game.FrameTime);
+            Assert.Equal(55, CurrencyManager.Instance.TotalCoins);
+            Assert.Equal(100, CurrencyManager.Instance.Gems);
+            Assert.Null(Commands.Find("CoinsParticle"));
+            Assert.Null(Commands.Find("GemParticle"));
+        }
+
+        static readonly string BatchTen = Batch(10, 1, 60, 3);
+
+        /// <summary>The floaties that show what, in the order of the screen</summary>
+        static string[] On(string screen, string what)
+        {
+            return Regex.Matches(screen, @"(Floatie0\d): " + Regex.Escape(what) + "\n").Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        /// <summary>A player who comes back to a saved park: the worlds' data, the batch, the gems</summary>
+        static Session Returning(string worlds = null, string batch = null, int gems = 0)
+        {
+            Session game = new Session();
+            game.Run("quit");
+            PlayerPrefs.FilePath = game.SavePath;
+            if (worlds != null)
+            {
+                PlayerPrefs.SetString("WorldsData", worlds);
+            }
+            if (batch != null)
+            {
+                PlayerPrefs.SetString("CurrentBatch", batch);
+            }
+            PlayerPrefs.SetInt("CurrentDiamonds", gems);
+            PlayerPrefs.Save();
+            Game.Start(game.SavePath);
+            return game;
+        }
+
+        static string Worlds(string penguins, params int[] orders)
+        {
+            return "{\"worlds\":[{\"IdWorld\":0,\"IsUnlocked\":true," + penguins + "\"RoomData\":{\"mergeBases\":["
+                + string.Join(",", orders.Select(o => "{\"bought\":true,\"hasMergeable\":true,\"mergeableOrder\":" + o + "}")) + "]}}]}";
+        }
+
+        static string Penguins(int gridValue, int maxOrder, int arrived = 0)
+        {
+            return "\"PenguinsData\":{\"gridPenguinsValue\":\"" + gridValue + "\",\"maxGridPenguinsValue\":\"" + gridValue
+                + "\",\"arrivedPenguinsValue\":\"" + arrived + "\",\"maxUnlockedPenguinOrder\":" + maxOrder + "},";
+        }
+
+        static string Batch(int batch, int keyBatch, int time, int ads)
+        {
+            return "{\"batch\":{\"batchTime\":" + time + ",\"maxBatchTime\":" + time + ",\"currentBatch\":" + batch + ",\"currentKeyBatch\":" + keyBatch
+                + ",\"currentAdsToAccelerate\":" + ads + "},\"batchObjects\":[]}";
+        }
+    }
+}
