@@ -7,7 +7,7 @@ using Xunit;
 namespace PingoPark.Tests
 {
     /// <summary>
-    /// The batch maths of BatchData, on the game's data (interval 45, base value 5, added value 0.4, grow speeds 2)
+    /// The batch maths of BatchData, on the game's data (interval 45, base value 7, added value 0.4, grow speeds 2)
     /// </summary>
     public class BatchRulesTests
     {
@@ -31,15 +31,15 @@ namespace PingoPark.Tests
             BatchData batchData = Resources.Load<BatchData>("Batches/BatchData");
             new GameObject("Subscriptions").AddComponent<SubscriptionsController>();
 
-            // Index 1: scale 5, no added value below one scale
-            Assert.Equal(new BigInteger(5), batchData.CalculateBatchValue(4));
-            // Index 5: scale 5 + 10 * 4 = 45, 1000 / 45 = 22 scales worth 0.4 + 0.8 * 4 = 3 (whole) each
-            Assert.Equal(new BigInteger(45 + 22 * 3), batchData.CalculateBatchValue(1000));
+            // Index 1: scale 7, no added value below one scale
+            Assert.Equal(new BigInteger(7), batchData.CalculateBatchValue(4));
+            // Index 5: scale 7 + 14 * 4 = 63, 1000 / 63 = 15 scales worth 0.4 + 0.8 * 4 = 3 (whole) each
+            Assert.Equal(new BigInteger(63 + 15 * 3), batchData.CalculateBatchValue(1000));
 
             BillingStandIn.ActiveSubscriptions.Add("vip_pass");
             Engine.Advance(0.1f);
 
-            Assert.Equal(new BigInteger(111 * 6 / 5), batchData.CalculateBatchValue(1000));
+            Assert.Equal(new BigInteger(108 * 6 / 5), batchData.CalculateBatchValue(1000));
         }
 
         [Fact]

@@ -13,6 +13,7 @@ namespace PingoPark.Tests
     {
         const string FirstBatch = "wait 25";
         static readonly string[] CollectFive = Enumerable.Repeat("tap ScooterPingu", 5).ToArray();
+        static readonly string[] CollectSeven = Enumerable.Repeat("tap ScooterPingu", 7).ToArray();
 
         [Fact]
         public void WhenTheCountdownEndsTheScooterBringsTheBatchsPenguins()
@@ -23,7 +24,7 @@ namespace PingoPark.Tests
             string screen = game.Run(FirstBatch, "show");
 
             Assert.Contains("batch 1\n", screen);
-            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
         }
 
         [Fact]
@@ -34,12 +35,12 @@ namespace PingoPark.Tests
 
             Assert.Contains("coins 10 ", screen);
             Assert.Single(On(screen, "PONGO (0)"));
-            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
 
-            game.Run(CollectFive.Skip(1).ToArray());
+            game.Run(CollectSeven.Skip(1).ToArray());
             screen = game.Show();
-            Assert.Contains("coins 50 ", screen);
-            Assert.Equal(5, On(screen, "PONGO (0)").Length);
+            Assert.Contains("coins 70 ", screen);
+            Assert.Equal(7, On(screen, "PONGO (0)").Length);
             Assert.DoesNotContain("scooter here", screen);
             Assert.Contains("batch 1  next batch in 00:24", screen);
             Assert.Equal("", game.Errors);
@@ -50,12 +51,12 @@ namespace PingoPark.Tests
         {
             Session game = new Session();
             game.Run(FirstBatch);
-            game.Run(CollectFive);
-            game.Run("wait 30", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu");
+            game.Run(CollectSeven);
+            game.Run("wait 30", "tap ScooterPingu", "tap ScooterPingu");
             string screen = game.Show();
             Assert.Equal(7, On(screen, "PONGO (0)").Length);
             Assert.Contains("coins 70 ", screen);
-            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0)\n", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
             Assert.DoesNotContain("tooltip", screen);
 
             screen = game.Run("tap ScooterPingu", "show");
@@ -64,7 +65,7 @@ namespace PingoPark.Tests
             string sold = On(screen, "PONGO (0)")[0];
             screen = game.Run("drag " + sold + " RecycleBin", "press TrashcanPopup.Confirm", "tap ScooterPingu", "show");
             Assert.Contains("  " + sold + ": PONGO (0)", screen);
-            Assert.Contains("scooter here: PONGO (0), PONGO (0)\n", screen);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
         }
 
         [Fact]
@@ -164,7 +165,7 @@ namespace PingoPark.Tests
         {
             Session game = Returning(batch: Batch(4, 0, 1, 0));
             game.Run("wait 6");
-            game.Run(CollectFive);
+            game.Run(CollectSeven);
 
             Assert.Contains("batch 5  next batch in 00:59", game.Show());
             Assert.Equal(10, BatchController.Instance.GetAccelerationCost());

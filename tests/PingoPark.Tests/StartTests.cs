@@ -29,7 +29,7 @@ namespace PingoPark.Tests
         public void APlayerWhoComesBackFindsTheParkAsLeftAndTheTimerShortenedByTheTimeAway()
         {
             Session game = new Session();
-            game.Run("wait 25", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu");
+            game.Run("wait 25", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu");
             string left = game.Show();
             Host.Commands.Run("quit");
 
@@ -40,10 +40,10 @@ namespace PingoPark.Tests
             Host.Game.Start(game.SavePath);
             string back = game.Show();
 
-            Assert.Contains("coins 50", back);
+            Assert.Contains("coins 70", back);
             Assert.Contains("batch 1", back);
             Assert.Equal(Regex.Matches(left, ": PONGO").Count, Regex.Matches(back, ": PONGO").Count);
-            Assert.Equal(5, Regex.Matches(back, ": PONGO").Count);
+            Assert.Equal(7, Regex.Matches(back, ": PONGO").Count);
             Assert.InRange(Countdown(back), Countdown(left) - 12, Countdown(left) - 9);
         }
 
