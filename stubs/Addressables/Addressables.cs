@@ -22,15 +22,6 @@ namespace UnityEngine.AddressableAssets
     {
         [SerializeField] protected internal string m_AssetGUID = "";
 
-        public AssetReference()
-        {
-        }
-
-        public AssetReference(string guid)
-        {
-            m_AssetGUID = guid;
-        }
-
         public IAsyncOperation<TObject> LoadAsset<TObject>() where TObject : class
         {
             return Addressables.LoadAsset<TObject>(m_AssetGUID);
@@ -40,13 +31,6 @@ namespace UnityEngine.AddressableAssets
     [Serializable]
     public class AssetReferenceT<TObject> : AssetReference where TObject : Object
     {
-        public AssetReferenceT()
-        {
-        }
-
-        public AssetReferenceT(string guid) : base(guid)
-        {
-        }
     }
 
     public static class Addressables

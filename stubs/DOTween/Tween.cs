@@ -7,12 +7,12 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // Easing is stored but every tween runs linearly.
-    public enum Ease { Unset = 0, Linear = 1, InCubic = 8, OutCubic = 9, OutQuart = 12, InQuint = 14, OutElastic = 24, InBack = 26, OutBack = 27, OutBounce = 30 }
+    // Easing is ignored: every tween runs linearly.
+    public enum Ease { Linear = 1, InCubic = 8, OutCubic = 9, OutQuart = 12, InQuint = 14, OutElastic = 24, InBack = 26, OutBack = 27, OutBounce = 30 }
 
     public enum PathType { Linear, CatmullRom }
 
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Full3D = 1, Sidescroller2D = 3 }
 
     public enum RotateMode { Fast, FastBeyond360 }
 
@@ -88,7 +88,6 @@ namespace DG.Tweening
         internal float delay, duration, elapsedDelay, position;
         internal int loops = 1, completedLoops;
         internal bool active = true, started, locked, speedBased, independentUpdate;
-        internal Ease ease = Ease.Linear;
         internal TweenCallback onComplete, onStepComplete;
         internal Sequence sequence;
         internal float sequenceStart;

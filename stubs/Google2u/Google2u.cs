@@ -3,11 +3,9 @@ namespace Google2u
 {
     public interface IGoogle2uRow
     {
-        string GetStringData(string in_colID);
     }
 
     public interface IGoogle2uDB
     {
-        IGoogle2uRow GetGenRow(string in_rowString);
     }
 }

@@ -38,7 +38,7 @@ public static class NPSettings
 namespace VoxelBusters.NativePlugins
 {
     [Flags]
-    public enum NotificationType { None = 0, Badge = 1, Sound = 2, Alert = 4 }
+    public enum NotificationType { Badge = 1, Sound = 2, Alert = 4 }
 
     public enum eNotificationRepeatInterval { NONE }
 
@@ -83,13 +83,10 @@ namespace VoxelBusters.NativePlugins
 
         // The notifications scheduled and not cancelled.
         public static List<CrossPlatformNotification> ScheduledNotifications = new List<CrossPlatformNotification>();
-        public static NotificationType RegisteredTypes;
-        public static int ClearCount;
         static int lastId;
 
         public void RegisterNotificationTypes(NotificationType _notificationTypes)
         {
-            RegisteredTypes = _notificationTypes;
         }
 
         public string ScheduleLocalNotification(CrossPlatformNotification _notification)
@@ -104,10 +101,9 @@ namespace VoxelBusters.NativePlugins
             ScheduledNotifications.Clear();
         }
 
-        // Clears the delivered notifications from the notification bar (here, counts the calls).
+        // Clears the delivered notifications from the notification bar (none are delivered here).
         public void ClearNotifications()
         {
-            ClearCount++;
         }
     }
 

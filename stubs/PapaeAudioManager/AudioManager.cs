@@ -1,4 +1,4 @@
-// Stand-in for Papae AudioManager (Papae.UnitySDK.Managers): clips by name, sound on/off, music volume; the one-shots and music played are recorded.
+// Stand-in for Papae AudioManager (Papae.UnitySDK.Managers): clips by name, sound on/off, music volume; the one-shots played are recorded.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,9 +14,8 @@ namespace Papae.UnitySDK.Managers
         // The clips by name; a name not yet in it stands for a clip of the game's audio and gets a blank clip.
         public List<AudioClip> playlist = new List<AudioClip>();
 
-        // The one-shot clips played (names, in order) and the background music playing.
+        // The one-shot clips played (names, in order).
         public List<string> PlayedOneShots = new List<string>();
-        public string CurrentMusic;
 
         public bool IsSoundOn { get; set; } = true;
 
@@ -54,10 +53,6 @@ namespace Papae.UnitySDK.Managers
 
         public void PlayBGM(AudioClip clip, MusicTransition transition)
         {
-            if (clip != null)
-            {
-                CurrentMusic = clip.name;
-            }
         }
 
         // Plays nothing while the sound is off; the callback (the clip's end) is called at once.

@@ -1,6 +1,4 @@
 // Stand-in for Unity's audio mixer (UnityEngine.Audio): snapshots that record the last transition.
-using System;
-
 namespace UnityEngine.Audio
 {
     public class AudioMixerSnapshot : Object

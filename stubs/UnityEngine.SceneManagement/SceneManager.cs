@@ -7,7 +7,6 @@ namespace UnityEngine.SceneManagement
     internal class SceneData
     {
         internal int m_BuildIndex;
-        internal string m_Name;
         internal bool m_Loaded;
     }
 
@@ -20,44 +19,9 @@ namespace UnityEngine.SceneManagement
             m_Data = data;
         }
 
-        public string name
-        {
-            get { return m_Data == null ? null : m_Data.m_Name; }
-        }
-
-        public int buildIndex
-        {
-            get { return m_Data == null ? -1 : m_Data.m_BuildIndex; }
-        }
-
         public bool isLoaded
         {
             get { return m_Data != null && m_Data.m_Loaded; }
-        }
-
-        public bool IsValid()
-        {
-            return m_Data != null;
-        }
-
-        public static bool operator ==(Scene a, Scene b)
-        {
-            return a.m_Data == b.m_Data;
-        }
-
-        public static bool operator !=(Scene a, Scene b)
-        {
-            return a.m_Data != b.m_Data;
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Scene && ((Scene)other).m_Data == m_Data;
-        }
-
-        public override int GetHashCode()
-        {
-            return m_Data == null ? 0 : m_Data.GetHashCode();
         }
     }
 
@@ -69,7 +33,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        private static Dictionary<int, KeyValuePair<string, Action>> s_Registered = new Dictionary<int, KeyValuePair<string, Action>>();
+        private static Dictionary<int, Action> s_Registered = new Dictionary<int, Action>();
         private static List<SceneData> s_Loaded = new List<SceneData>();
         private static SceneData s_Active;
         private static SceneData s_Building;
@@ -78,27 +42,12 @@ namespace UnityEngine.SceneManagement
         /// <summary>Hosting API: the builder creates the scene's objects; their Awake/OnEnable come after it returns.</summary>
         public static void RegisterScene(int buildIndex, string name, Action build)
         {
-            s_Registered[buildIndex] = new KeyValuePair<string, Action>(name, build);
-        }
-
-        public static int sceneCount
-        {
-            get { return s_Loaded.Count; }
+            s_Registered[buildIndex] = build;
         }
 
         public static void LoadScene(int sceneBuildIndex)
         {
             Load(sceneBuildIndex, LoadSceneMode.Single);
-        }
-
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            Load(sceneBuildIndex, mode);
-        }
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-        {
-            return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
         }
 
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
@@ -137,11 +86,6 @@ namespace UnityEngine.SceneManagement
             return new Scene(s_Loaded[index]);
         }
 
-        public static Scene GetActiveScene()
-        {
-            return new Scene(s_Active);
-        }
-
         public static bool SetActiveScene(Scene scene)
         {
             if (scene.m_Data == null || !scene.m_Data.m_Loaded || scene.m_Data == s_DontDestroy)
@@ -154,8 +98,8 @@ namespace UnityEngine.SceneManagement
 
         private static SceneData Load(int buildIndex, LoadSceneMode mode)
         {
-            KeyValuePair<string, Action> entry;
-            if (!s_Registered.TryGetValue(buildIndex, out entry))
+            Action build;
+            if (!s_Registered.TryGetValue(buildIndex, out build))
             {
                 Debug.LogError("Scene with build index " + buildIndex + " couldn't be loaded because it has not been added to the build settings");
                 return null;
@@ -167,7 +111,7 @@ namespace UnityEngine.SceneManagement
                     Unload(old);
                 }
             }
-            SceneData scene = new SceneData { m_BuildIndex = buildIndex, m_Name = entry.Key, m_Loaded = true };
+            SceneData scene = new SceneData { m_BuildIndex = buildIndex, m_Loaded = true };
             s_Loaded.Add(scene);
             if (mode == LoadSceneMode.Single || s_Active == null)
             {
@@ -179,9 +123,9 @@ namespace UnityEngine.SceneManagement
             Engine.s_Suspend++;
             try
             {
-                if (entry.Value != null)
+                if (build != null)
                 {
-                    entry.Value();
+                    build();
                 }
             }
             catch (Exception e)
@@ -232,7 +176,7 @@ namespace UnityEngine.SceneManagement
             }
             if (s_Active == null)
             {
-                s_Active = new SceneData { m_BuildIndex = -1, m_Name = "Untitled", m_Loaded = true };
+                s_Active = new SceneData { m_BuildIndex = -1, m_Loaded = true };
                 s_Loaded.Add(s_Active);
             }
             return s_Active;
@@ -242,7 +186,7 @@ namespace UnityEngine.SceneManagement
         {
             if (s_DontDestroy == null)
             {
-                s_DontDestroy = new SceneData { m_BuildIndex = -1, m_Name = "DontDestroyOnLoad", m_Loaded = true };
+                s_DontDestroy = new SceneData { m_BuildIndex = -1, m_Loaded = true };
             }
             return s_DontDestroy;
         }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator (UnityEngine): records parameters; plays named clips whose AnimationEvents call methods.
+// Stand-in for Unity's Animator (UnityEngine): plays named clips whose AnimationEvents call methods; parameters are accepted, not kept.
 using System;
 using System.Collections.Generic;
 
@@ -8,22 +8,12 @@ namespace UnityEngine
     {
         public float time;
         public string functionName;
-        public string stringParameter;
-        public int intParameter;
-        public float floatParameter;
-        public Object objectReferenceParameter;
     }
 
     public sealed class AnimationClip : Object
     {
         public float length;
         internal List<AnimationEvent> m_Events = new List<AnimationEvent>();
-
-        public AnimationEvent[] events
-        {
-            get { return m_Events.ToArray(); }
-            set { m_Events = new List<AnimationEvent>(value ?? new AnimationEvent[0]); }
-        }
 
         public void AddEvent(AnimationEvent evt)
         {
@@ -41,9 +31,6 @@ namespace UnityEngine
         /// <summary>Hosting API: the state (clip) played whenever the animator is enabled, Unity's default state.</summary>
         public string defaultState;
         internal float m_Speed = 1f;
-        [NonSerialized] private Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
-        [NonSerialized] private Dictionary<string, float> m_Floats = new Dictionary<string, float>();
-        [NonSerialized] private HashSet<string> m_Triggers = new HashSet<string>();
         [NonSerialized] private AnimationClip m_Current;
         [NonSerialized] private float m_ClipTime;
         [NonSerialized] private int m_NextEvent;
@@ -86,24 +73,11 @@ namespace UnityEngine
             set { m_Speed = value; }
         }
 
-        /// <summary>The name of the clip playing (or last played), null if none.</summary>
-        public string CurrentClip
-        {
-            get { return m_Current == null ? null : m_Current.name; }
-        }
-
-        public void SetBool(string name, bool value) { m_Bools[name] = value; }
-        public void SetBool(int id, bool value) { SetBool(NameOf(id), value); }
-        public bool GetBool(string name) { bool v; return m_Bools.TryGetValue(name, out v) && v; }
-        public bool GetBool(int id) { return GetBool(NameOf(id)); }
-        public void SetFloat(string name, float value) { m_Floats[name] = value; }
-        public void SetFloat(int id, float value) { SetFloat(NameOf(id), value); }
-        public float GetFloat(string name) { float v; return m_Floats.TryGetValue(name, out v) ? v : 0f; }
-        public float GetFloat(int id) { return GetFloat(NameOf(id)); }
+        public void SetBool(int id, bool value) { }
+        public void SetFloat(string name, float value) { }
 
         public void SetTrigger(string name)
         {
-            m_Triggers.Add(name);
             StartClip(name);
         }
 
@@ -117,16 +91,8 @@ namespace UnityEngine
             StartClip(stateName);
         }
 
-        public void Play(int stateNameHash)
-        {
-            StartClip(NameOf(stateNameHash));
-        }
-
         public void Rebind()
         {
-            m_Bools.Clear();
-            m_Floats.Clear();
-            m_Triggers.Clear();
             m_Current = null;
             m_ClipTime = 0f;
             m_NextEvent = 0;
@@ -192,11 +158,7 @@ namespace UnityEngine
                     if (ps.Length == 1)
                     {
                         Type t = ps[0].ParameterType;
-                        args = new object[] { t == typeof(string) ? evt.stringParameter
-                            : t == typeof(int) ? evt.intParameter
-                            : t == typeof(float) ? evt.floatParameter
-                            : t == typeof(AnimationEvent) ? (object)evt
-                            : evt.objectReferenceParameter };
+                        args = new object[] { t == typeof(AnimationEvent) ? evt : null };
                     }
                     else if (ps.Length > 1)
                     {

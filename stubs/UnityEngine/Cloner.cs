@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     internal static class Cloner
     {
-        internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, ClonePose pose)
+        internal static Object Instantiate(Object original, ClonePose pose)
         {
             if (Object.IsNull(original))
             {
@@ -43,16 +43,7 @@ namespace UnityEngine
                         ((Behaviour)pair.Value).m_Enabled = source.m_Enabled;
                     }
                 }
-                Engine.MoveToScene(root, parent != null ? parent.gameObject.m_Scene : SceneManagement.SceneManager.SceneForNewObject());
-                if (parent != null)
-                {
-                    root.m_Transform.m_Parent = parent;
-                    parent.m_Children.Add(root.m_Transform);
-                    if (worldPositionStays)
-                    {
-                        root.m_Transform.position = sourceRoot.m_Transform.position;
-                    }
-                }
+                Engine.MoveToScene(root, SceneManagement.SceneManager.SceneForNewObject());
                 if (pose != null)
                 {
                     root.m_Transform.position = pose.position;
@@ -77,7 +68,6 @@ namespace UnityEngine
             GameObject copy = new GameObject(source.name, rect);
             copy.m_ActiveSelf = source.m_ActiveSelf;
             copy.m_Layer = source.m_Layer;
-            copy.m_Tag = source.m_Tag;
             map[source] = copy;
             foreach (Component c in source.m_Components)
             {

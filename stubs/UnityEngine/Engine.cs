@@ -12,7 +12,6 @@ namespace UnityEngine
         internal static List<GameObject> s_Objects = new List<GameObject>();
         internal static List<Behaviour> s_Behaviours = new List<Behaviour>();
         internal static int s_Suspend;
-        private static List<KeyValuePair<Object, double>> s_DestroyQueue = new List<KeyValuePair<Object, double>>();
         private static List<Action<float>> s_Tickers = new List<Action<float>>();
 
         /// <summary>Exceptions thrown by game code called from the engine (logged, then the frame goes on, as in Unity).</summary>
@@ -63,7 +62,6 @@ namespace UnityEngine
             Time.s_DeltaTime = dt;
             Time.s_UnscaledDeltaTime = dt;
             Time.s_Time += dt;
-            Time.s_UnscaledTime += dt;
             Time.s_FrameCount++;
 
             foreach (Behaviour b in s_Behaviours.ToArray())
@@ -99,7 +97,6 @@ namespace UnityEngine
                     ReportException(e);
                 }
             }
-            ProcessDestroyQueue();
         }
 
         public static void Advance(float seconds, float dt = 0.02f)
@@ -300,71 +297,24 @@ namespace UnityEngine
             }
         }
 
-        // Destruction: queued, done at the end of the frame.
+        // Destruction: at once, when the scene of the object unloads.
 
-        internal static void Destroy(Object obj, float t)
+        internal static void DestroyNow(GameObject go)
         {
-            if (Object.IsNull(obj))
+            if (Object.IsNull(go))
             {
                 return;
             }
-            s_DestroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.s_Time + t));
-        }
-
-        private static void ProcessDestroyQueue()
-        {
-            foreach (KeyValuePair<Object, double> entry in s_DestroyQueue.ToArray())
+            bool messages = InLoadedScene(go);
+            if (messages)
             {
-                if (entry.Value <= Time.s_Time + 1e-5)
-                {
-                    s_DestroyQueue.Remove(entry);
-                    DestroyNow(entry.Key);
-                }
+                SendDestroyMessages(go);
             }
-        }
-
-        internal static void DestroyNow(Object obj)
-        {
-            if (Object.IsNull(obj))
+            if (go.m_Transform.m_Parent != null)
             {
-                return;
+                go.m_Transform.m_Parent.m_Children.Remove(go.m_Transform);
             }
-            GameObject go = obj as GameObject;
-            if (go != null)
-            {
-                bool messages = InLoadedScene(go);
-                if (messages)
-                {
-                    SendDestroyMessages(go);
-                }
-                if (go.m_Transform.m_Parent != null)
-                {
-                    go.m_Transform.m_Parent.m_Children.Remove(go.m_Transform);
-                }
-                Forget(go);
-                return;
-            }
-            if (obj is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                return;
-            }
-            Component c = obj as Component;
-            if (c != null)
-            {
-                Behaviour b = c as Behaviour;
-                if (b != null && c.m_GameObject != null && InLoadedScene(c.m_GameObject))
-                {
-                    SendDestroyMessages(b);
-                }
-                if (c.m_GameObject != null)
-                {
-                    c.m_GameObject.m_Components.Remove(c);
-                }
-                ForgetComponent(c);
-                return;
-            }
-            obj.m_Destroyed = true;
+            Forget(go);
         }
 
         private static void SendDestroyMessages(GameObject go)

@@ -16,16 +16,6 @@ namespace UnityEngine.Events
             m_Listeners.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            m_Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
-        }
-
         public void Invoke()
         {
             foreach (UnityAction call in m_Listeners.ToArray())
@@ -46,19 +36,7 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.Serialization
 {
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class FormerlySerializedAsAttribute : Attribute
     {
-        private string m_oldName;
-
-        public FormerlySerializedAsAttribute(string oldName)
-        {
-            m_oldName = oldName;
-        }
-
-        public string oldName
-        {
-            get { return m_oldName; }
-        }
     }
 }

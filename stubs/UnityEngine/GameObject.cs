@@ -12,11 +12,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal SceneData m_Scene;
         internal int m_Layer;
-        internal string m_Tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, null)
         {
@@ -58,12 +53,6 @@ namespace UnityEngine
             set { m_Layer = value; }
         }
 
-        public string tag
-        {
-            get { return m_Tag; }
-            set { m_Tag = value; }
-        }
-
         public bool activeSelf
         {
             get { return m_ActiveSelf; }
@@ -82,11 +71,6 @@ namespace UnityEngine
                 }
                 return !m_Destroyed;
             }
-        }
-
-        public Scene scene
-        {
-            get { return new Scene(m_Scene); }
         }
 
         public void SetActive(bool value)
@@ -108,7 +92,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                foreach (Type needed in new[] { req.m_Type0 })
                 {
                     if (needed != null && GetComponent(needed) == null)
                     {
@@ -195,13 +179,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> result = new List<Component>();
-            CollectOwn(type, result);
-            return result.ToArray();
-        }
-
         public T GetComponentInChildren<T>()
         {
             return GetComponentInChildren<T>(false);
@@ -242,47 +219,6 @@ namespace UnityEngine
         {
             List<T> result = new List<T>();
             CollectInChildren(typeof(T), includeInactive, result);
-            return result.ToArray();
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> result = new List<Component>();
-            CollectInChildren(type, includeInactive, result);
-            return result.ToArray();
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (t.m_GameObject.activeInHierarchy)
-                {
-                    Component c = t.m_GameObject.GetComponent(type);
-                    if (c != null)
-                    {
-                        return c;
-                    }
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> result = new List<T>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (includeInactive || t.m_GameObject.activeInHierarchy)
-                {
-                    t.m_GameObject.CollectOwn(typeof(T), result);
-                }
-            }
             return result.ToArray();
         }
 

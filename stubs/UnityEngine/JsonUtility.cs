@@ -46,19 +46,6 @@ namespace UnityEngine
             JsonIO.Populate(json, result);
             return result;
         }
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrEmpty(json))
-            {
-                return;
-            }
-            if (objectToOverwrite == null)
-            {
-                throw new ArgumentNullException("objectToOverwrite");
-            }
-            JsonIO.Populate(json, objectToOverwrite);
-        }
     }
 
     /// <summary>

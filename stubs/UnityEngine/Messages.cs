@@ -54,11 +54,6 @@ namespace UnityEngine
             return null;
         }
 
-        internal static bool Has(MonoBehaviour target, string name)
-        {
-            return Find(target.GetType(), name).Length > 0;
-        }
-
         /// <summary>Calls the parameterless message; an IEnumerator result (Start) runs as a coroutine.</summary>
         internal static bool Send(MonoBehaviour target, string name)
         {

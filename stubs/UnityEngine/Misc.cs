@@ -10,25 +10,20 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
     }
 
     public static class Time
     {
         internal static double s_Time;
-        internal static double s_UnscaledTime;
         internal static float s_DeltaTime;
         internal static float s_UnscaledDeltaTime;
         internal static int s_FrameCount;
 
         public static float time { get { return (float)s_Time; } }
         public static float deltaTime { get { return s_DeltaTime; } }
-        public static float unscaledTime { get { return (float)s_UnscaledTime; } }
         public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
         public static int frameCount { get { return s_FrameCount; } }
     }
@@ -122,9 +117,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        private static bool s_LanguageSet;
-        private static SystemLanguage s_Language;
-
         /// <summary>Hosting API: every URL passed to OpenURL.</summary>
         public static List<string> OpenedURLs = new List<string>();
 
@@ -133,15 +125,10 @@ namespace UnityEngine
             get { return true; }
         }
 
-        /// <summary>From the current UI culture (the invariant culture counts as English) unless the host sets it.</summary>
+        /// <summary>From the current UI culture (the invariant culture counts as English).</summary>
         public static SystemLanguage systemLanguage
         {
-            get { return s_LanguageSet ? s_Language : LanguageOf(CultureInfo.CurrentUICulture); }
-            set
-            {
-                s_Language = value;
-                s_LanguageSet = true;
-            }
+            get { return LanguageOf(CultureInfo.CurrentUICulture); }
         }
 
         public static void OpenURL(string url)
@@ -197,11 +184,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class TooltipAttribute : Attribute
     {
-        public readonly string tooltip;
-
         public TooltipAttribute(string tooltip)
         {
-            this.tooltip = tooltip;
         }
     }
 
@@ -209,18 +193,10 @@ namespace UnityEngine
     public sealed class RequireComponent : Attribute
     {
         public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
 
         public RequireComponent(Type requiredComponent)
         {
             m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
         }
     }
 

@@ -32,49 +32,19 @@ namespace UnityEngine
             Coroutines.Stop(this, c => c.m_MethodName == methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Coroutines.Stop(this, c => c.m_Root == routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Coroutines.Stop(this, c => c == routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Coroutines.Stop(this, c => true);
-        }
-
         public void Invoke(string methodName, float time)
         {
             Coroutines.AddInvoke(this, methodName, time);
-        }
-
-        public void CancelInvoke()
-        {
-            Coroutines.CancelInvoke(this, null);
         }
 
         public void CancelInvoke(string methodName)
         {
             Coroutines.CancelInvoke(this, methodName);
         }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Coroutines.IsInvoking(this, methodName);
-        }
     }
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
-
         public static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine core (UnityEngine): Object with fake null, Instantiate, Destroy, Find.
+// Stand-in for Unity's engine core (UnityEngine): Object with fake null, Instantiate, Find.
 using System;
 using System.Collections.Generic;
 
@@ -54,11 +54,6 @@ namespace UnityEngine
             return !(x == y);
         }
 
-        public static implicit operator bool(Object exists)
-        {
-            return !IsNull(exists);
-        }
-
         public override bool Equals(object other)
         {
             Object o = other as Object;
@@ -74,16 +69,6 @@ namespace UnityEngine
             return m_InstanceID;
         }
 
-        public static void Destroy(Object obj)
-        {
-            Engine.Destroy(obj, 0f);
-        }
-
-        public static void Destroy(Object obj, float t)
-        {
-            Engine.Destroy(obj, t);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             Engine.DontDestroyOnLoad(target);
@@ -91,42 +76,12 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)Cloner.Instantiate(original, null, false, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, false, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, worldPositionStays, null);
+            return (T)Cloner.Instantiate(original, null);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return (T)Cloner.Instantiate(original, null, false, new ClonePose(position, rotation));
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, false, new ClonePose(position, rotation));
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Instantiate(original, null, false, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Instantiate(original, parent, false, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Instantiate(original, null, false, new ClonePose(position, rotation));
+            return (T)Cloner.Instantiate(original, new ClonePose(position, rotation));
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -151,11 +106,6 @@ namespace UnityEngine
                 result.Add((T)(object)c);
             }
             return result.ToArray();
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return new List<Component>(Engine.FindComponents(type)).ToArray();
         }
     }
 

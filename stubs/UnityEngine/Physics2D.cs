@@ -6,14 +6,6 @@ namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        internal Vector2 m_Offset;
-
-        public Vector2 offset
-        {
-            get { return m_Offset; }
-            set { m_Offset = value; }
-        }
-
         internal virtual bool Contains(Vector2 point)
         {
             return false;
@@ -38,7 +30,7 @@ namespace UnityEngine
 
         private Vector2 center
         {
-            get { return (Vector2)transform.position + m_Offset; }
+            get { return (Vector2)transform.position; }
         }
 
         internal override bool Contains(Vector2 point)
@@ -84,38 +76,15 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         internal Collider2D m_Collider;
-        internal Vector2 m_Point;
-        internal float m_Distance;
 
         public Collider2D collider
         {
             get { return m_Collider; }
         }
-
-        public Transform transform
-        {
-            get { return m_Collider == null ? null : m_Collider.transform; }
-        }
-
-        public Vector2 point
-        {
-            get { return m_Point; }
-        }
-
-        public float distance
-        {
-            get { return m_Distance; }
-        }
-
-        public static implicit operator bool(RaycastHit2D hit)
-        {
-            return hit.m_Collider != null;
-        }
     }
 
     public static class Physics2D
     {
-        public const int DefaultRaycastLayers = -5;
         public const int AllLayers = -1;
 
         private static List<Collider2D> Candidates(int layerMask)
@@ -141,21 +110,6 @@ namespace UnityEngine
             return Candidates(layerMask).FindAll(c => c.Contains(point)).ToArray();
         }
 
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask = AllLayers)
-        {
-            return Candidates(layerMask).Find(c => c.Contains(point));
-        }
-
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
-        {
-            return Raycast(origin, direction, Mathf.Infinity, DefaultRaycastLayers);
-        }
-
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
-        {
-            return Raycast(origin, direction, distance, DefaultRaycastLayers);
-        }
-
         /// <summary>A zero direction is a point query; otherwise the nearest box along the ray (ties: topmost).</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
@@ -170,8 +124,6 @@ namespace UnityEngine
                 {
                     bestDistance = d;
                     best.m_Collider = c;
-                    best.m_Distance = d;
-                    best.m_Point = origin + dir * d;
                 }
             }
             return best;

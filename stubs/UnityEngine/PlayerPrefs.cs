@@ -1,5 +1,4 @@
 // Stand-in for Unity's PlayerPrefs (UnityEngine): ints, floats and strings kept in memory and in a JSON file named by FilePath.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -41,23 +40,6 @@ namespace UnityEngine
         {
             int v;
             return s_Ints.TryGetValue(key, out v) ? v : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            Remove(key);
-            s_Floats[key] = value;
-        }
-
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            float v;
-            return s_Floats.TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetString(string key, string value)

@@ -6,7 +6,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         internal Color m_BackgroundColor = new Color(0.192156866f, 0.3019608f, 0.474509817f, 0f);
-        internal float m_OrthographicSize = 5f;
 
         /// <summary>The first enabled Camera on an active object of the loaded scenes.</summary>
         public static Camera main
@@ -28,12 +27,6 @@ namespace UnityEngine
         {
             get { return m_BackgroundColor; }
             set { m_BackgroundColor = value; }
-        }
-
-        public float orthographicSize
-        {
-            get { return m_OrthographicSize; }
-            set { m_OrthographicSize = value; }
         }
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
@@ -96,10 +89,7 @@ namespace UnityEngine
     public enum ParticleSystemGradientMode
     {
         Color = 0,
-        Gradient = 1,
-        TwoColors = 2,
-        TwoGradients = 3,
-        RandomColor = 4
+        TwoGradients = 3
     }
 
     public sealed class ParticleSystem : Component
@@ -131,23 +121,17 @@ namespace UnityEngine
         public struct MinMaxGradient
         {
             [SerializeField] private ParticleSystemGradientMode m_Mode;
-            [SerializeField] private Gradient m_GradientMin;
-            [SerializeField] private Gradient m_GradientMax;
             [SerializeField] private Color m_ColorMax;
 
             public MinMaxGradient(Color color)
             {
                 m_Mode = ParticleSystemGradientMode.Color;
-                m_GradientMin = null;
-                m_GradientMax = null;
                 m_ColorMax = color;
             }
 
             public MinMaxGradient(Gradient min, Gradient max)
             {
                 m_Mode = ParticleSystemGradientMode.TwoGradients;
-                m_GradientMin = min;
-                m_GradientMax = max;
                 m_ColorMax = Color.white;
             }
 
@@ -155,16 +139,6 @@ namespace UnityEngine
             {
                 get { return m_Mode; }
                 set { m_Mode = value; }
-            }
-
-            public Gradient gradientMin
-            {
-                get { return m_GradientMin; }
-            }
-
-            public Gradient gradientMax
-            {
-                get { return m_GradientMax; }
             }
 
             public Color color
@@ -187,7 +161,6 @@ namespace UnityEngine
     {
         internal float m_Alpha = 1f;
         internal bool m_Interactable = true;
-        internal bool m_BlocksRaycasts = true;
 
         public float alpha
         {
@@ -200,12 +173,6 @@ namespace UnityEngine
             get { return m_Interactable; }
             set { m_Interactable = value; }
         }
-
-        public bool blocksRaycasts
-        {
-            get { return m_BlocksRaycasts; }
-            set { m_BlocksRaycasts = value; }
-        }
     }
 
     /// <summary>A named placeholder clip (no samples).</summary>
@@ -213,45 +180,8 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>Plays nothing; keeps the clip, volume, loop and playing state.</summary>
+    /// <summary>Plays nothing.</summary>
     public sealed class AudioSource : Behaviour
     {
-        internal AudioClip m_Clip;
-        internal float m_Volume = 1f;
-        internal bool m_Loop;
-        [NonSerialized] internal bool m_Playing;
-
-        public AudioClip clip
-        {
-            get { return m_Clip; }
-            set { m_Clip = value; }
-        }
-
-        public float volume
-        {
-            get { return m_Volume; }
-            set { m_Volume = Mathf.Clamp01(value); }
-        }
-
-        public bool loop
-        {
-            get { return m_Loop; }
-            set { m_Loop = value; }
-        }
-
-        public bool isPlaying
-        {
-            get { return m_Playing; }
-        }
-
-        public void Play()
-        {
-            m_Playing = m_Clip != null;
-        }
-
-        public void Stop()
-        {
-            m_Playing = false;
-        }
     }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
         }
     }
 
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         /// <summary>Hosting API: requests whose URL host is a key go to the mapped base URL instead.</summary>
         public static Dictionary<string, string> HostMap = new Dictionary<string, string>();
@@ -30,11 +30,6 @@ namespace UnityEngine
             string target = Redirect(url);
             List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>(form.m_Fields);
             Task.Run(() => Post(target, fields));
-        }
-
-        public bool isDone
-        {
-            get { return m_IsDone; }
         }
 
         /// <summary>Null on success, else the status ("404 Not Found") or the network failure.</summary>
@@ -51,10 +46,6 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return !m_IsDone; }
-        }
-
-        public void Dispose()
-        {
         }
 
         private static string Redirect(string url)

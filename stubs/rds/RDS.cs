@@ -13,11 +13,9 @@ namespace rds
         public double rdsProbability { get; set; }
     }
 
-    public class RDSTable : IRDSObject
+    public class RDSTable
     {
         List<IRDSObject> entries = new List<IRDSObject>();
-
-        public double rdsProbability { get; set; }
 
         // How many entries one result draws (each draw may pick any entry again).
         public int rdsCount { get; set; } = 1;
