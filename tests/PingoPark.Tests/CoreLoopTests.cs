@@ -264,19 +264,18 @@ namespace PingoPark.Tests
         static Session Returning(string worlds = null, string batch = null, int gems = 0)
         {
             Session game = new Session();
-            game.Run("quit");
-            PlayerPrefs.FilePath = game.SavePath;
-            if (worlds != null)
+            game.Restart(() =>
             {
-                PlayerPrefs.SetString("WorldsData", worlds);
-            }
-            if (batch != null)
-            {
-                PlayerPrefs.SetString("CurrentBatch", batch);
-            }
-            PlayerPrefs.SetInt("CurrentDiamonds", gems);
-            PlayerPrefs.Save();
-            Game.Start(game.SavePath);
+                if (worlds != null)
+                {
+                    PlayerPrefs.SetString("WorldsData", worlds);
+                }
+                if (batch != null)
+                {
+                    PlayerPrefs.SetString("CurrentBatch", batch);
+                }
+                PlayerPrefs.SetInt("CurrentDiamonds", gems);
+            });
             return game;
         }
 

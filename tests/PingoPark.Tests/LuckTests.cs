@@ -41,7 +41,7 @@ namespace PingoPark.Tests
             Assert.Equal("", game.Errors);
 
             // once their time is over the missions are new
-            Restart(game, () => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-600).Ticks.ToString()));
+            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-600).Ticks.ToString()));
             string renewed = game.Run("press MenuButton.OnButtonClick MissionsUI", "show");
             Assert.Contains("RemainingTimeText: 23:59:5", renewed);
             Assert.Contains("SubMissionsCounterText: 0/3", renewed);
@@ -68,7 +68,7 @@ namespace PingoPark.Tests
         public void TheLastAdSpinLeavesTheCooldownAfterWhichTheRouletteResets()
         {
             Session game = new Session();
-            Restart(game, () =>
+            game.Restart(() =>
             {
                 PlayerPrefs.SetInt("RemainingRouletteAds", 1);
                 PlayerPrefs.SetInt("RouletteRemainingTime", 5000);
@@ -80,7 +80,7 @@ namespace PingoPark.Tests
             Assert.Contains("SpinButtonText: Come back in: 01:23:", cooldown);
             Assert.StartsWith("the button", game.Run("press RouletteUI.SpinNormalRoulette"));
 
-            Restart(game, () => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-5000).Ticks.ToString()));
+            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-5000).Ticks.ToString()));
             Assert.Contains("SpinButtonText: Spin!", game.Run("press MenuButton.OnButtonClick RouletteUI", "show"));
             Assert.Equal(3, RouletteManager.instance.RemainingAds);
         }
@@ -132,7 +132,7 @@ namespace PingoPark.Tests
             Assert.DoesNotContain("NextCatchIn", done);
             Assert.DoesNotContain("TapText", done);
 
-            Restart(game, () => PlayerPrefs.SetString("FishermanInfoDate", DateTime.Now.AddDays(-1).Ticks.ToString()));
+            game.Restart(() => PlayerPrefs.SetString("FishermanInfoDate", DateTime.Now.AddDays(-1).Ticks.ToString()));
             string nextDay = ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN);
             Assert.Contains("TapText:  Tap!", nextDay);
             Assert.DoesNotContain("ComeBackText", nextDay);
@@ -165,7 +165,7 @@ namespace PingoPark.Tests
             Assert.Equal(3, Advertisement.Shown.Count);
 
             // the next day, with few coins again
-            Restart(game, () =>
+            game.Restart(() =>
             {
                 PlayerPrefs.SetString("ChestInfoDate", DateTime.Now.AddDays(-1).Ticks.ToString());
                 PlayerPrefs.SetString("WorldsData", Regex.Replace(PlayerPrefs.GetString("WorldsData"), @"""totalCoins"":\d+", @"""totalCoins"":0"));
@@ -229,21 +229,12 @@ namespace PingoPark.Tests
         static Session AtBatch(int batch, float batchTime = 600, Action save = null)
         {
             Session game = new Session();
-            Restart(game, () =>
+            game.Restart(() =>
             {
                 SaveManager.Instance.SaveCurrentBatch(new Batch { currentBatch = batch, currentKeyBatch = 2, batchTime = batchTime, maxBatchTime = batchTime });
                 save?.Invoke();
             });
             return game;
-        }
-
-        /// <summary>Quits, changes the save, and starts again</summary>
-        static void Restart(Session game, Action save)
-        {
-            Host.Commands.Run("quit");
-            save();
-            PlayerPrefs.Save();
-            Game.Start(game.SavePath);
         }
 
         static string ToRoom(Session game, GlobalData.CameraRoomsIndex room)

@@ -215,9 +215,7 @@ namespace PingoPark.Tests
         static Session AtBatch7(float batchTime = 600)
         {
             Session game = new Session();
-            Commands.Run("quit");
-            SaveManager.Instance.SaveCurrentBatch(new Batch { currentBatch = 7, currentKeyBatch = 1, batchTime = batchTime, maxBatchTime = batchTime });
-            Game.Start(game.SavePath);
+            game.Restart(() => SaveManager.Instance.SaveCurrentBatch(new Batch { currentBatch = 7, currentKeyBatch = 1, batchTime = batchTime, maxBatchTime = batchTime }));
             return game;
         }
 

@@ -41,7 +41,16 @@ namespace PingoPark.Tests
         /// <summary>Quits and starts again on the same save, as a player who comes back</summary>
         public void Restart()
         {
+            Restart(() => { });
+        }
+
+        /// <summary>Quits, changes the save as the test says (PlayerPrefs, SaveManager), and starts again on it</summary>
+        public void Restart(Action changeSave)
+        {
             Commands.Run("quit");
+            PlayerPrefs.FilePath = SavePath;
+            changeSave();
+            PlayerPrefs.Save();
             Game.Start(SavePath);
         }
 

@@ -79,10 +79,7 @@ namespace PingoPark.Tests
             Subscribe(game);
             Assert.DoesNotContain("screen DailyGemsVip", game.Show());
 
-            Host.Commands.Run("quit");
-            PlayerPrefs.SetString("SubscriptionDailyGemDate", DateTime.Today.AddDays(-1).Ticks.ToString());
-            PlayerPrefs.Save();
-            Host.Game.Start(game.SavePath);
+            game.Restart(() => PlayerPrefs.SetString("SubscriptionDailyGemDate", DateTime.Today.AddDays(-1).Ticks.ToString()));
             Subscribe(game);
             Assert.Contains("screen DailyGemsVip", game.Show());
         }
@@ -111,10 +108,7 @@ namespace PingoPark.Tests
         static Session AtTheSeventhBatch()
         {
             Session game = new Session();
-            Host.Commands.Run("quit");
-            PlayerPrefs.SetString("CurrentBatch", PlayerPrefs.GetString("CurrentBatch").Replace("\"currentBatch\":0", "\"currentBatch\":7"));
-            PlayerPrefs.Save();
-            Host.Game.Start(game.SavePath);
+            game.Restart(() => PlayerPrefs.SetString("CurrentBatch", PlayerPrefs.GetString("CurrentBatch").Replace("\"currentBatch\":0", "\"currentBatch\":7")));
             return game;
         }
 

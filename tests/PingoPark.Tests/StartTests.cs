@@ -31,13 +31,9 @@ namespace PingoPark.Tests
             Session game = new Session();
             game.Run("wait 25", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu", "tap ScooterPingu");
             string left = game.Show();
-            Host.Commands.Run("quit");
 
             // ten seconds away
-            PlayerPrefs.FilePath = game.SavePath;
-            PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-10).Ticks.ToString());
-            PlayerPrefs.Save();
-            Host.Game.Start(game.SavePath);
+            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-10).Ticks.ToString()));
             string back = game.Show();
 
             Assert.Contains("coins 70", back);

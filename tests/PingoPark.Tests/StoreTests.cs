@@ -133,17 +133,16 @@ namespace PingoPark.Tests
         static Session Saved(string batch, string world, int gems, params string[] keysAndValues)
         {
             Session game = new Session();
-            game.Run("quit");
-            PlayerPrefs.FilePath = game.SavePath;
-            PlayerPrefs.SetString("CurrentBatch", batch);
-            PlayerPrefs.SetString("WorldsData", world);
-            PlayerPrefs.SetInt("CurrentDiamonds", gems);
-            for (int i = 0; i < keysAndValues.Length; i += 2)
+            game.Restart(() =>
             {
-                PlayerPrefs.SetString(keysAndValues[i], keysAndValues[i + 1]);
-            }
-            PlayerPrefs.Save();
-            Game.Start(game.SavePath);
+                PlayerPrefs.SetString("CurrentBatch", batch);
+                PlayerPrefs.SetString("WorldsData", world);
+                PlayerPrefs.SetInt("CurrentDiamonds", gems);
+                for (int i = 0; i < keysAndValues.Length; i += 2)
+                {
+                    PlayerPrefs.SetString(keysAndValues[i], keysAndValues[i + 1]);
+                }
+            });
             return game;
         }
 
