@@ -182,6 +182,8 @@ namespace PingoPark.Tests
             Assert.Contains("Floatie07: free", screen);
             Assert.Contains("Floatie08: locked", screen);
             Assert.DoesNotContain("NewFloatieUI", screen);
+            // the unlocked floatie wears the skin, not the world's picture
+            Assert.Equal("Skins/DEFAULT/Floati2", MainScene.Floaties[7].spriteRenderer.sprite.name);
         }
 
         [Fact]
@@ -189,13 +191,14 @@ namespace PingoPark.Tests
         {
             Session game = new Session();
             game.Run(FirstBatch);
-            string[] pongos = On(game.Run(CollectFive.Append("show").ToArray()), "PONGO (0)");
+            string[] pongos = On(game.Run(CollectSeven.Append("show").ToArray()), "PONGO (0)");
 
             string screen = game.Run("drag " + pongos[0] + " " + pongos[1], "show");
             Assert.Contains("new penguin's category: PONGO, KEVIN*, ?, ?, ?\n", screen);
             Assert.Contains("screen NewPenguinUI\n  Name: Kevin\n", screen);
-            // the grid's worth at the merge, 5 + 2, is below the first floatie's 8
+            // a merge leaves the grid's worth at 7, below the first floatie's 8
             Assert.DoesNotContain("NewFloatieUI", screen);
+            Assert.Contains("Floatie07: locked", screen);
 
             Assert.DoesNotContain("NewPenguinUI", game.Run("press NewPinguUI.PlayOutroAnimation", "show"));
             Assert.DoesNotContain("NewPenguinUI", game.Run("drag " + pongos[2] + " " + pongos[3], "show"));

@@ -115,6 +115,29 @@ namespace PingoPark.Tests
         }
 
         [Fact]
+        public void ASecuredRewardTypeIsTheNextCatchAndTheTimerRestartsAfterItsClaim()
+        {
+            Session game = AtBatch(8, 600, () =>
+            {
+                SaveManager.Instance.SaveHasUsedFisherman();
+                SaveManager.Instance.SaveFishermanData(new FishermanInfo { remainingTime = 5 });
+            });
+            ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN);
+            game.Run("press FishermanRewardUI.OnButtonClick Gems", "press FishermanRewardUI.OnButtonClick Gems", "wait 6");
+            string gems = Catch(game);
+            Assert.Matches(@"coins 0  gems [234]\n", gems);
+            Assert.Contains("NextCatchIn: 01:59:5", gems);
+
+            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-7200).Ticks.ToString()));
+            ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN);
+            game.Run("press FishermanRewardUI.OnButtonClick PuzzlePiece", "press FishermanRewardUI.OnButtonClick PuzzlePiece");
+            string piece = Catch(game);
+            Assert.Contains("puzzle pieces: 1 pending", piece);
+            Assert.Contains("NextCatchIn: 01:59:5", piece);
+            Assert.Equal("", game.Errors);
+        }
+
+        [Fact]
         public void TheFishermansDayEndsWithItsFifthCatchAndStartsAgainTheNextDay()
         {
             Session game = AtBatch(8, 600, () =>
@@ -235,6 +258,13 @@ namespace PingoPark.Tests
                 save?.Invoke();
             });
             return game;
+        }
+
+        /// <summary>Ten taps pull the catch; its particles pay it</summary>
+        static string Catch(Session game)
+        {
+            game.Run(Enumerable.Repeat("press FishermanUI.TapToClaimReward", 10).ToArray());
+            return game.Run("wait 2", "show");
         }
 
         static string ToRoom(Session game, GlobalData.CameraRoomsIndex room)

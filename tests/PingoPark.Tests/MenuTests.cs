@@ -51,7 +51,11 @@ namespace PingoPark.Tests
             string iceberg = game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick SettingsUI", "press SkinsController.ChangeToIceberg", "show");
 
             Assert.Contains("skin ICEBERG: Background_ICEBERG, floatie Skins/ICEBERG/Floati1, waves RGBA(0.930, 0.980, 1.000, 1.000), camera RGBA(0.620, 0.860, 0.950, 1.000)", iceberg);
-            Assert.Contains("skin DEFAULT: Background_DEFAULT, floatie Skins/DEFAULT/Floati1", game.Run("press SkinsController.ChangeToDefault", "show"));
+            // the skin is kept, floaties too
+            game.Restart();
+            Assert.Contains("skin ICEBERG: Background_ICEBERG, floatie Skins/ICEBERG/Floati1", game.Show());
+            Assert.Contains("skin DEFAULT: Background_DEFAULT, floatie Skins/DEFAULT/Floati1",
+                game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick SettingsUI", "press SkinsController.ChangeToDefault", "show"));
         }
 
         [Fact]
@@ -131,7 +135,9 @@ namespace PingoPark.Tests
         {
             Session game = AtBatch7();
             Assert.Contains("screen CreditsUI", game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick Credits", "show"));
-            Assert.DoesNotContain("screen ", game.Run("press CloseAllButton.OnClickCloseAllButton", "show"));
+            string closed = game.Run("press CloseAllButton.OnClickCloseAllButton", "show");
+            Assert.DoesNotContain("screen ", closed);
+            Assert.DoesNotContain("hidden under the popup", closed);
             string noConnection = game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick NoConnectionUI", "show");
             Assert.Contains("Title:  No connection :(", noConnection);
             Assert.Contains("screen MENUPopup", game.Run("press BackButton.OnClickButton", "show"));
@@ -198,14 +204,18 @@ namespace PingoPark.Tests
         [Fact]
         public void APermanentUpgradeLevelsUpToItsMaxAndADurableOneRunsForItsTime()
         {
-            Session game = AtBatch7();
-            game.Run("press UpgradeDurable.PurchaseUpgrade SeeAd", "press MiracleOfLifeUpgrade.PurchaseUpgrade Coins");
+            Session game = new Session();
+            game.Restart(() => PlayerPrefs.SetInt("CurrentDiamonds", 15));
+            game.Run("press UpgradeDurable.PurchaseUpgrade SeeAd");
             for (int i = 0; i < 4; i++)
             {
                 game.Run("press UpgradePermanent.PurchaseUpgrade Diamonds");
             }
+            // 2 + 4 + 8 gems for the three levels; the one gem left is too little for the miracle of life
+            game.Run("press MiracleOfLifeUpgrade.PurchaseUpgrade Diamonds");
 
             Assert.Matches("upgrades: DoubleCoins x1 for 29\\d s, FasterTapper level 3 \\(3\\), MiracleOfLife level 0", game.Show());
+            Assert.Contains("gems 1\n", game.Show());
             // five minutes in frames of a second, one step of the countdown each
             Engine.Advance(300, 1);
             Assert.Contains("upgrades: DoubleCoins off", game.Show());

@@ -15,6 +15,9 @@ public class FloatiSkin : MonoBehaviour
         floatiSprite = GetComponent<SpriteRenderer>();
 
         skinsController.SkinsLoaded += ChangeFloatiSprite;
+        // The floaties take the world's sprite when the world loads and when one unlocks: the skin goes back on
+        GameDataManager.OnEndLoadingWorld += ChangeFloatiSprite;
+        MergeableBase.OnUnlocked += unlockedBase => ChangeFloatiSprite();
 
         if (floatiType == FloatiType.PremiumFloati)
             SubscriptionsController.Instance.OnSubscriptionUpdateData += OnSubscriptionUpdate;

@@ -122,13 +122,16 @@ public static class SaveGame
                 arrivedPenguinsValue = (ArrivedPenguinsValue + worth).ToString();
             }
 
-            BigInteger gridValue = GridPenguinsValue + worth;
-            gridPenguinsValue = gridValue.ToString();
-
-            // The two merged penguins despawn right after the merge, so a merge does not raise the highest value
-            if (spawnType != SpawnType.ByMerge && gridValue > MaxGridPenguinsValue)
+            // A merge leaves the grid's worth as it was: the new penguin is worth its two parts
+            if (spawnType != SpawnType.ByMerge)
             {
-                maxGridPenguinsValue = gridValue.ToString();
+                BigInteger gridValue = GridPenguinsValue + worth;
+                gridPenguinsValue = gridValue.ToString();
+
+                if (gridValue > MaxGridPenguinsValue)
+                {
+                    maxGridPenguinsValue = gridValue.ToString();
+                }
             }
 
             if (order > maxUnlockedPenguinOrder)
@@ -145,8 +148,8 @@ public static class SaveGame
 
         public void OnPenguinDespawn(int order, DespawnType despawnType, MergeableType mergeableType)
         {
-            // A gift box was never on the grid
-            if (mergeableType != MergeableType.Character)
+            // A gift box was never on the grid, and the merged parts are counted in the new penguin
+            if (mergeableType != MergeableType.Character || despawnType == DespawnType.ByMerge)
             {
                 return;
             }

@@ -52,16 +52,13 @@ public abstract class UpgradeBase : MonoBehaviour
             return;
         }
 
-        int currentCoins = 10000;
-        int currentDiamonds = 10000;
-
         switch (type)
         {
             case GlobalData.CURRENCY_TYPE.Coins:
-                currentCoins -= data.levels[currentLevelId].coinPrice;
+                Singleton<CurrencyManager>.Instance.RemoveCoins(data.levels[currentLevelId].coinPrice);
                 break;
             case GlobalData.CURRENCY_TYPE.Diamonds:
-                currentDiamonds -= data.levels[currentLevelId].diamondPrice;
+                Singleton<CurrencyManager>.Instance.RemoveGems(data.levels[currentLevelId].diamondPrice);
                 break;
             case GlobalData.CURRENCY_TYPE.SeeAd:
                 break;
@@ -98,8 +95,8 @@ public abstract class UpgradeBase : MonoBehaviour
             return ret;
         }
 
-        int coins = 10000;
-        int diamonds = 10000;
+        int coins = Singleton<CurrencyManager>.Instance.TotalCoins;
+        int diamonds = Singleton<CurrencyManager>.Instance.Gems;
 
         switch (type)
         {

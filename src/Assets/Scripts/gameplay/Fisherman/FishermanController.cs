@@ -135,8 +135,18 @@ public class FishermanController : MonoBehaviour
 
     public void GetReward()
     {        
-        fishermanInfo.rewardInfo.rewardType = fishermanData.rewardChain[fishermanInfo.currentRewardIndex].rewardType;
-        Vector2 minMax = fishermanData.rewardChain[fishermanInfo.currentRewardIndex].minMaxRewardAmount;
+        FishermanReward reward = fishermanData.rewardChain[fishermanInfo.currentRewardIndex];
+        GlobalData.RewardsType securedRewardType = fishermanInfo.rewardInfo.rewardType;
+
+        // A secured type is kept, with the amount of the chain's first step of that type; a puzzle piece or a toy is one
+        if (securedRewardType != GlobalData.RewardsType.None)
+        {
+            reward = fishermanData.rewardChain.Find(step => step.rewardType == securedRewardType)
+                ?? new FishermanReward { rewardType = securedRewardType, minMaxRewardAmount = Vector2.one };
+        }
+
+        fishermanInfo.rewardInfo.rewardType = reward.rewardType;
+        Vector2 minMax = reward.minMaxRewardAmount;
 
         int rewardAmount = (int)UnityEngine.Random.Range(minMax.x, minMax.y);
         fishermanInfo.rewardInfo.rewardAmount = rewardAmount;
@@ -166,6 +176,14 @@ public class FishermanController : MonoBehaviour
             
             case GlobalData.RewardsType.Gems:
                 Singleton<CurrencyManager>.Instance.AddGems(rewardAmount);
+                break;
+
+            case GlobalData.RewardsType.PuzzlePiece:
+                PuzzleController.instance.SetRandomPiecePendingByUnlockedCategories();
+                break;
+
+            case GlobalData.RewardsType.Collectible:
+                Singleton<CollectiblesController>.Instance.UnlockRandomCollectible();
                 break;
         }
 

@@ -187,6 +187,16 @@ public class FishermanUI : MonoBehaviour
                     ()=>{ fishermanController.ClaimReward(); });
                 
                 break;
+
+            case GlobalData.RewardsType.PuzzlePiece:
+                ParticleManager.instance.SpawnBunchOfParticles(1, "puzzle_piece_particle_ui", null, Vector3.zero, false, true,
+                    ()=>{ fishermanController.ClaimReward(); });
+                break;
+
+            case GlobalData.RewardsType.Collectible:
+                ParticleManager.instance.SpawnBunchOfParticles(1, "toy_particle_ui", null, Vector3.zero, false, true,
+                    ()=>{ fishermanController.ClaimReward(); });
+                break;
         }
 
     }

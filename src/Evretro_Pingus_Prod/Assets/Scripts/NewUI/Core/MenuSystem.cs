@@ -159,5 +159,7 @@ public class MenuSystem : MonoBehaviour
         top.Hide(fade, top.entryAnimation);
 
         screenHistory.Clear();
+
+        if (OnGoBack != null) OnGoBack();
     }
 }
