@@ -6,10 +6,10 @@ using UnityEngine.SceneManagement;
 namespace Host
 {
     /// <summary>
-    /// Unity's part at start: a clean domain, the save file, the scenes by build index, the first scene
-    /// (the intro for a new player, the park once the intro is done), then frames until the park is loaded.
+    /// Unity's part at start: a clean domain, the save file, the scenes by build index, the boot scene
+    /// (whose BootLoader loads the intro or the park), then frames until the next scene is loaded.
     /// </summary>
-    public static partial class Game
+    public static class Game
     {
         public const float FrameTime = 0.02f;
 
@@ -21,18 +21,12 @@ namespace Host
             // the promo host that HyperNetPromo names is this machine's promo-code server
             WWW.HostMap[new Uri(HyperNetPromo.URL).Host] = PromoCodeServer.Start();
 
-            SceneManager.RegisterScene(BootScene.BuildIndex, "Boot", BootScene.Build);
-            SceneManager.RegisterScene(MainScene.BuildIndex, "Park", MainScene.Build);
-            RegisterIntro();
+            SceneManager.RegisterScene(BootScene.BuildIndex, BootScene.Build);
+            SceneManager.RegisterScene(MainScene.BuildIndex, MainScene.Build);
+            SceneManager.RegisterScene(IntroScene.BuildIndex, IntroScene.Build);
 
             SceneManager.LoadScene(BootScene.BuildIndex);
-            SceneManager.LoadScene(SaveManager.Instance.LoadFinishedIntro() || !HasIntro ? MainScene.BuildIndex : IntroSceneIndex);
             Engine.Advance(0.5f, FrameTime);
         }
-
-        static bool HasIntro;
-        static int IntroSceneIndex = -1;
-
-        static partial void RegisterIntro();
     }
 }

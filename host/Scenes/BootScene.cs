@@ -49,6 +49,9 @@ namespace Host
 
             PoolManager pools = Add<PoolManager>(services);
             Set(pools, "prefabs", prefabs);
+
+            // loads the intro or the park
+            Add<BootLoader>("BootLoader", null);
         }
 
         // the prefabs of each job's area, in the other files of this class

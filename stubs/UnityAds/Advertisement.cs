@@ -16,10 +16,15 @@ namespace UnityEngine.Advertisements
             return true;
         }
 
-        public static void Show(string placementId, Action<ShowResult> resultCallback)
+        public static void Show(string placementId, ShowOptions showOptions)
         {
             Shown.Add(placementId);
-            resultCallback?.Invoke(ShowResult.Finished);
+            showOptions.resultCallback?.Invoke(ShowResult.Finished);
         }
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
     }
 }

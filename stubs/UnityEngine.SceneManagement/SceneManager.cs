@@ -40,7 +40,7 @@ namespace UnityEngine.SceneManagement
         private static SceneData s_DontDestroy;
 
         /// <summary>Hosting API: the builder creates the scene's objects; their Awake/OnEnable come after it returns.</summary>
-        public static void RegisterScene(int buildIndex, string name, Action build)
+        public static void RegisterScene(int buildIndex, Action build)
         {
             s_Registered[buildIndex] = build;
         }

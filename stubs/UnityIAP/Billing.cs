@@ -1,10 +1,41 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): a billing service that answers unpaid unless a test's own call sets it.
-using System;
+// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that fails every purchase and holds no receipt unless a test's own call sets it.
 using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable }
+    public enum ProductType { Consumable, Subscription }
+
+    public enum PurchaseProcessingResult { Complete, Pending }
+
+    public enum PurchaseFailureReason { PaymentDeclined }
+
+    public enum InitializationFailureReason { PurchasingUnavailable }
+
+    public interface IPurchasingModule
+    {
+    }
+
+    public interface IExtensionProvider
+    {
+    }
+
+    public interface IStoreListener
+    {
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+
+        void OnInitializeFailed(InitializationFailureReason error);
+
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+
+        void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
+    }
+
+    public interface IStoreController
+    {
+        ProductCollection products { get; }
+
+        void InitiatePurchase(string productId);
+    }
 
     public class ProductDefinition
     {
@@ -27,34 +58,98 @@ namespace UnityEngine.Purchasing
         }
 
         public ProductDefinition definition { get; private set; }
+
+        public bool hasReceipt
+        {
+            get { return BillingStandIn.ActiveSubscriptions.Contains(definition.id); }
+        }
     }
 
-    public static class BillingStandIn
+    public class ProductCollection
     {
-        // Set only by tests.
+        internal List<Product> m_Products = new List<Product>();
+
+        public Product WithID(string id)
+        {
+            return m_Products.Find(product => product.definition.id == id);
+        }
+    }
+
+    public class PurchaseEventArgs
+    {
+        public PurchaseEventArgs(Product purchasedProduct)
+        {
+            this.purchasedProduct = purchasedProduct;
+        }
+
+        public Product purchasedProduct { get; private set; }
+    }
+
+    public class StandardPurchasingModule : IPurchasingModule
+    {
+        public static StandardPurchasingModule Instance()
+        {
+            return new StandardPurchasingModule();
+        }
+    }
+
+    public class ConfigurationBuilder
+    {
+        internal ProductCollection m_Products = new ProductCollection();
+
+        public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest)
+        {
+            return new ConfigurationBuilder();
+        }
+
+        public ConfigurationBuilder AddProduct(string id, ProductType type)
+        {
+            m_Products.m_Products.Add(new Product(new ProductDefinition(id, type)));
+            return this;
+        }
+    }
+
+    public static class UnityPurchasing
+    {
+        // The stand-in's store answers at once.
+        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        {
+            listener.OnInitialized(new BillingStandIn(listener, builder.m_Products), null);
+        }
+    }
+
+    public class BillingStandIn : IStoreController
+    {
+        // Set only by tests: purchases succeed, and the products that hold a receipt.
         public static bool PurchasesSucceed;
         public static List<string> ActiveSubscriptions = new List<string>();
 
         // The product ids asked for, in order.
         public static List<string> Requests = new List<string>();
 
-        // Answers at once: onFailed("unpaid") unless a test set PurchasesSucceed.
-        public static void Purchase(ProductDefinition product, Action<Product> onPurchased, Action<string> onFailed)
+        private readonly IStoreListener listener;
+
+        internal BillingStandIn(IStoreListener listener, ProductCollection products)
         {
-            Requests.Add(product.id);
+            this.listener = listener;
+            this.products = products;
+        }
+
+        public ProductCollection products { get; private set; }
+
+        // Answers at once: the purchase fails unless a test set PurchasesSucceed.
+        public void InitiatePurchase(string productId)
+        {
+            Requests.Add(productId);
+            Product product = products.WithID(productId);
             if (PurchasesSucceed)
             {
-                onPurchased?.Invoke(new Product(product));
+                listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
             else
             {
-                onFailed?.Invoke("unpaid");
+                listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
             }
-        }
-
-        public static bool IsSubscribed(string productId)
-        {
-            return ActiveSubscriptions.Contains(productId);
         }
     }
 }

@@ -29,6 +29,7 @@ namespace PingoPark.Tests
         {
             Engine.Reset(typeof(GameDataManager).Assembly);
             BatchData batchData = Resources.Load<BatchData>("Batches/BatchData");
+            new GameObject("Purchases").AddComponent<PurchasesInAppManager>();
             new GameObject("Subscriptions").AddComponent<SubscriptionsController>();
 
             // Index 1: scale 7, no added value below one scale

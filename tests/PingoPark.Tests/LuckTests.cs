@@ -235,16 +235,22 @@ namespace PingoPark.Tests
         }
 
         [Fact]
-        public void ARewardWithNoProbabilityIsNeverDrawn()
+        public void NoPuzzlePieceIsDrawnWhenNoPuzzleIsLeft()
         {
+            new Session();
             List<RewardObject> rewards = new List<RewardObject>
             {
-                new RewardObject { rewardType = GlobalData.RewardsType.Coins },
-                new RewardObject { rewardType = GlobalData.RewardsType.Gems, probability = 1 }
+                new RewardObject { rewardType = GlobalData.RewardsType.PuzzlePiece, probability = 100 },
+                new RewardObject { rewardType = GlobalData.RewardsType.Coins, probability = 1 }
             };
+            // a new player's only puzzle is the babies' one: its nine pieces are handed out
+            for (int piece = 0; piece < 9; piece++)
+            {
+                PuzzleController.instance.SetRandomPiecePendingByUnlockedCategories();
+            }
             for (int draw = 0; draw < 100; draw++)
             {
-                Assert.Equal(GlobalData.RewardsType.Gems, Rewards.GetReward(rewards).rewardType);
+                Assert.Equal(GlobalData.RewardsType.Coins, Rewards.GetReward(rewards).rewardType);
             }
         }
 

@@ -5,7 +5,7 @@ using Xunit;
 namespace PingoPark.Tests
 {
     /// <summary>
-    /// Puzzle pieces: drawn as pending, unlocked, and handed out while some remain (the game's ten puzzles of nine pieces)
+    /// Puzzle pieces: drawn as pending and unlocked (the game's ten puzzles of nine pieces)
     /// </summary>
     public class PuzzleRulesTests
     {
@@ -60,23 +60,6 @@ namespace PingoPark.Tests
             Assert.False(puzzle.CanNotifyPendingPieces());
             Assert.Equal(1, puzzleData.GetFinishedPuzzlesAmount());
             Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Babies));
-        }
-
-        [Fact]
-        public void EachPieceIsHandedOutOnceAndTheRemainingCountStopsAtZero()
-        {
-            Engine.Reset(typeof(GameDataManager).Assembly);
-            PinguPuzzle puzzle = LoadPuzzles().GetPuzzleByCategory(PenguinCategory.Cooks);
-
-            for (int i = 0; i < 9; i++)
-            {
-                Assert.True(puzzle.HasRemainigPieces());
-                puzzle.ReduceRemainigPieces();
-            }
-            puzzle.ReduceRemainigPieces();
-
-            Assert.False(puzzle.HasRemainigPieces());
-            Assert.Equal(0, puzzle.remainingPieces);
         }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace Google2u
 {
     [System.Serializable]
@@ -89,58 +87,6 @@ namespace Google2u
                     break;
             }
 
-            return result;
-        }
-
-        public string GetStringData(string colID)
-        {
-            string result = string.Empty;
-
-            switch (colID)
-            {
-                case "text":
-                    result = _text.ToString();
-                    break;
-                case "English":
-                    result = _English.ToString();
-                    break;
-                case "Spanish":
-                    result = _Spanish.ToString();
-                    break;
-                case "French":
-                    result = _French.ToString();
-                    break;
-                case "Portuguese":
-                    result = _Portuguese.ToString();
-                    break;
-                case "Russian":
-                    result = _Russian.ToString();
-                    break;
-                case "ChineseSimplified":
-                    result = _ChineseSimplified.ToString();
-                    break;
-                case "ChineseTraditional":
-                    result = _ChineseTraditional.ToString();
-                    break;
-                case "Japanese":
-                    result = _Japanese.ToString();
-                    break;
-                case "German":
-                    result = _German.ToString();
-                    break;
-                case "Italian":
-                    result = _Italian.ToString();
-                    break;
-                case "Korean":
-                    result = _Korean.ToString();
-                    break;
-                case "Thai":
-                    result = _Thai.ToString();
-                    break;
-                case "Malay":
-                    result = _Malay.ToString();
-                    break;
-            }
             return result;
         }
 

@@ -82,11 +82,14 @@ public class AdsController : Singleton<AdsController>
             return false;
         }
 
-        Advertisement.Show(rewardedPlacementId, result =>
+        Advertisement.Show(rewardedPlacementId, new ShowOptions
         {
-            if (result == ShowResult.Finished)
+            resultCallback = result =>
             {
-                onFinished();
+                if (result == ShowResult.Finished)
+                {
+                    onFinished();
+                }
             }
         });
         return true;

@@ -1,14 +1,13 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.Purchasing;
 
 /// <summary>
 /// State of the VIP pass subscription and what it gives
 /// </summary>
 public class SubscriptionsController : Singleton<SubscriptionsController>
 {
-    private const string VipPassProductId = "vip_pass";
+    public const string VipPassProductId = "vip_pass";
 
     public event Action OnSubscriptionUpdateData;
 
@@ -43,7 +42,7 @@ public class SubscriptionsController : Singleton<SubscriptionsController>
 
     private void CheckSubscription()
     {
-        IsActiveSubscription = BillingStandIn.IsSubscribed(VipPassProductId);
+        IsActiveSubscription = Singleton<PurchasesInAppManager>.Instance.StoreController.products.WithID(VipPassProductId).hasReceipt;
         Initialized = true;
 
         OnSubscriptionUpdateData?.Invoke();

@@ -7,7 +7,10 @@ public class UpgradesController : Singleton<UpgradesController>
     public UpgradeBase[] upgradeList;
     private float accumulatedTime;
 
-    void Start() => Initialize();
+    void Start()
+    {
+        Initialize();
+    }
 
     void Initialize()
     {
