@@ -45,12 +45,12 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>()
         {
-            return m_GameObject.GetComponentInChildren<T>(false);
+            return m_GameObject.GetComponentInChildren<T>();
         }
 
         public T[] GetComponentsInChildren<T>()
         {
-            return m_GameObject.GetComponentsInChildren<T>(false);
+            return m_GameObject.GetComponentsInChildren<T>();
         }
     }
 

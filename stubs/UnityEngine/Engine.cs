@@ -77,7 +77,6 @@ namespace UnityEngine
             SendToStarted("Update");
             Coroutines.RunInvokes();
             Coroutines.RunFrame();
-            SendToStarted("LateUpdate");
             foreach (Behaviour b in s_Behaviours.ToArray())
             {
                 Animator a = b as Animator;
@@ -347,10 +346,6 @@ namespace UnityEngine
                 {
                     Messages.Send(mb, "OnDisable");
                 }
-            }
-            if (b.m_Awoken && mb != null)
-            {
-                Messages.Send(mb, "OnDestroy");
             }
         }
 

@@ -181,17 +181,12 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>()
         {
-            return GetComponentInChildren<T>(false);
+            return (T)(object)GetComponentInChildren(typeof(T));
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
+        private Component GetComponentInChildren(Type type)
         {
-            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            if (includeInactive || activeInHierarchy)
+            if (activeInHierarchy)
             {
                 Component own = GetComponent(type);
                 if (own != null)
@@ -201,7 +196,7 @@ namespace UnityEngine
             }
             foreach (Transform child in m_Transform.m_Children)
             {
-                Component found = child.m_GameObject.GetComponentInChildren(type, includeInactive);
+                Component found = child.m_GameObject.GetComponentInChildren(type);
                 if (found != null)
                 {
                     return found;
@@ -212,13 +207,8 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>()
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
             List<T> result = new List<T>();
-            CollectInChildren(typeof(T), includeInactive, result);
+            CollectInChildren(typeof(T), result);
             return result.ToArray();
         }
 
@@ -233,15 +223,15 @@ namespace UnityEngine
             }
         }
 
-        private void CollectInChildren<T>(Type type, bool includeInactive, List<T> result)
+        private void CollectInChildren<T>(Type type, List<T> result)
         {
-            if (includeInactive || activeInHierarchy)
+            if (activeInHierarchy)
             {
                 CollectOwn(type, result);
             }
             foreach (Transform child in m_Transform.m_Children)
             {
-                child.m_GameObject.CollectInChildren(type, includeInactive, result);
+                child.m_GameObject.CollectInChildren(type, result);
             }
         }
 
