@@ -47,7 +47,8 @@ namespace Host
             BackButton(t);
 
             Button button = MenuButton(RoomUI[0], "MissionsButton", MenuScreenId.MissionsUI);
-            Reminder(button.transform.parent, ReminderNotificationType.PendingMissionsNotification, screen).checkUpdate = true;
+            Reminder(button.transform, ReminderNotificationType.PendingMissionsNotification, screen).checkUpdate = true;
+            Activation(button, TutorialCondition.ActivateMissions);
         }
 
         static SubMissionsUI SubMissionUI(Transform parent, int index)
@@ -121,7 +122,8 @@ namespace Host
             screen.puzzleSprite = Sprite("PuzzlePiece");
 
             Button button = MenuButton(RoomUI[0], "RouletteButton", MenuScreenId.RouletteUI);
-            Reminder(button.transform.parent, ReminderNotificationType.RouletteNotification, screen).checkUpdate = true;
+            Reminder(button.transform, ReminderNotificationType.RouletteNotification, screen).checkUpdate = true;
+            Activation(button, TutorialCondition.ActivateRoulette);
         }
 
         /// <summary>
@@ -145,7 +147,7 @@ namespace Host
             fisherman.uiAnimator = Animator(panel, Clip("Popup_startfishing", 0.5f), Clip("tap", 0.5f), Clip("waitingtime", 0.5f));
             fisherman.startFishingFrame = UI("StartFishingFrame", p, false);
             Localized("StartFishingText", fisherman.startFishingFrame.transform, Row.FISH);
-            Button("StartFishingButton", fisherman.startFishingFrame.transform, fisherman, nameof(FishermanUI.StartFishingAction));
+            Hand(Button("StartFishingButton", fisherman.startFishingFrame.transform, fisherman, nameof(FishermanUI.StartFishingAction)).transform, "StartFishingHand", TutorialCondition.FishermanTutorial);
             fisherman.timerObject = UI("Timer", p);
             fisherman.fishermanRemainingTimeText = Text("NextCatchIn", fisherman.timerObject.transform);
             fisherman.claimButton = Button("TapButton", p, fisherman, nameof(FishermanUI.TapToClaimReward)).gameObject;

@@ -104,8 +104,9 @@ namespace Host
             GameObject go = UI(name, menu.transform);
             ChangeCameraRoomButton change = Add<ChangeCameraRoomButton>(go);
             change.roomToChange = room;
-            Button button = Button("Button", go.transform, menu, nameof(MENUPopup.CloseMENUPopUp));
-            OnClick(button, change, nameof(ChangeCameraRoomButton.ChangeRoom), label: "ChangeCameraRoomButton.ChangeRoom " + room);
+            // the room changes before the menu closes, so that what the closing evaluates sees the new room
+            Button button = Button("Button", go.transform, change, nameof(ChangeCameraRoomButton.ChangeRoom), label: "ChangeCameraRoomButton.ChangeRoom " + room);
+            button.onClick.AddListener(menu.CloseMENUPopUp);
             Localized("Label", button.transform, row);
             Reminder(button.transform, reminder, menu);
             return button;

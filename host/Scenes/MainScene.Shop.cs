@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using static Host.Kit;
 using Row = Google2u.Game.rowIds;
 
@@ -26,7 +27,9 @@ namespace Host
             vip.vipAnimator = Add<Animator>(vip.gameObject);
             Localized("Title", vip.transform, Row.VIP_PASS);
             BackButton(vip.transform);
-            Localized("Label", MenuButton(ScreensRoot.Find("MENUPopup"), "VipPassButton", MenuScreenId.VipPassUI).transform, Row.VIP_PASS);
+            Button vipButton = MenuButton(ScreensRoot.Find("MENUPopup"), "VipPassButton", MenuScreenId.VipPassUI);
+            Localized("Label", vipButton.transform, Row.VIP_PASS);
+            Activation(vipButton, TutorialCondition.ActivateVippass);
 
             DailyGemsUI dailyGems = Screen<DailyGemsUI>("DailyGemsVip");
             Localized("Title", dailyGems.transform, Row.RECIEVE_GEMS_EVERYDAY);

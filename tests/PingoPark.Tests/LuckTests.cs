@@ -20,7 +20,9 @@ namespace PingoPark.Tests
             Mission mission = new Mission { remainingTime = 600, rewardType = GlobalData.RewardsType.Gems, rewardAmount = 6 };
             mission.subMissions.AddRange(new[] { Sub(Type.CollectBatch, 150), Sub(Type.CollectPenguins, 300), Sub(Type.MergePenguins, 4) });
             mission.subMissions[2].rewardType = GlobalData.RewardsType.Gems;
-            Session game = AtBatch(19, 2, () => SaveManager.Instance.SaveCurrentMission(mission));
+            Session game = AtBatch(18);
+            Assert.StartsWith("no button", game.Run("press MenuButton.OnButtonClick MissionsUI"));
+            game = AtBatch(19, 2, () => SaveManager.Instance.SaveCurrentMission(mission));
 
             game.Run("wait 3", "tap ScooterPingu", "tap ScooterPingu");
             string[] penguins = Regex.Matches(game.Show(), @"(Floatie\d\d): PONGO").Select(m => m.Groups[1].Value).ToArray();
@@ -50,7 +52,9 @@ namespace PingoPark.Tests
         [Fact]
         public void TheRoulettesFirstSpinIsFreeAndPaysTheRewardTheWheelDrew()
         {
-            Session game = new Session();
+            Session game = AtBatch(18);
+            Assert.StartsWith("no button", game.Run("press MenuButton.OnButtonClick RouletteUI"));
+            game = AtBatch(19);
             Assert.Contains("SpinButtonText: Spin!", game.Run("press MenuButton.OnButtonClick RouletteUI", "show"));
 
             string shown = game.Run("press RouletteUI.SpinNormalRoulette", "wait 4", "show");
@@ -67,8 +71,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheLastAdSpinLeavesTheCooldownAfterWhichTheRouletteResets()
         {
-            Session game = new Session();
-            game.Restart(() =>
+            Session game = AtBatch(19, 600, () =>
             {
                 PlayerPrefs.SetInt("RemainingRouletteAds", 1);
                 PlayerPrefs.SetInt("RouletteRemainingTime", 5000);
@@ -92,7 +95,10 @@ namespace PingoPark.Tests
             game.Run("wait 5");
             BillingStandIn.ActiveSubscriptions.Add("vip_pass");
             game.Run("resume");
-            Assert.Contains("StartFishingText:  Fish", ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN));
+            string room = ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN);
+            Assert.Contains("StartFishingText:  Fish", room);
+            // the menu's hand is gone with the menu
+            Assert.Contains("hands: StartFishingHand\n", room);
 
             Assert.Contains("NextCatchIn: 00:00:09", game.Run("press FishermanUI.StartFishingAction", "show"));
             Assert.Contains("TapText:  Tap!", game.Run("wait 10", "show"));

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Offerwall;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -43,7 +44,10 @@ namespace PingoPark.Tests
             game.Run("tap Floatie13");
             Assert.Contains("screen VipPassUI", game.Show());
 
-            game.Run("press BackButton.OnClickButton", "press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick VipPassUI");
+            // the menu's button comes with the tenth floatie
+            Assert.StartsWith("no button", game.Run("press BackButton.OnClickButton", "press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick VipPassUI"));
+            game.Restart(() => PlayerPrefs.SetString("WorldsData", new Regex("\"bought\":false").Replace(PlayerPrefs.GetString("WorldsData"), "\"bought\":true", 3)));
+            game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick VipPassUI");
             string screen = game.Show();
             Assert.Contains("screen VipPassUI", screen);
             Assert.Contains("Floatie13: premium, closed", screen);
