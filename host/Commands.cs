@@ -119,7 +119,8 @@ namespace Host
                 return "no button for " + label;
             }
             Button button = match.GetComponent<Button>();
-            if (!button.interactable || !button.isActiveAndEnabled)
+            // a button whose graphic is hidden takes no touch, as the graphic is what the touch hits
+            if (!button.interactable || !button.isActiveAndEnabled || (button.image != null && !button.image.enabled))
             {
                 return "the button " + match.label + " cannot be pressed now";
             }

@@ -124,8 +124,8 @@ namespace Host
         {
             GameObject go = UI("Pingu" + order, slot);
             PingudexPinguButton button = Add<PingudexPinguButton>(go);
-            Button("Button", go.transform, button, nameof(PingudexPinguButton.OnClick), label: "PingudexPinguButton.OnClick " + order);
-            Set(button, "penguinImage", Image("PenguinImage", go.transform));
+            // the button's graphic is the penguin's image: an unknown penguin's, disabled, takes no touch
+            Set(button, "penguinImage", Button("PenguinImage", go.transform, button, nameof(PingudexPinguButton.OnClick), label: "PingudexPinguButton.OnClick " + order).image);
             Set(button, "unknownPenguinText", Text("Pingu" + order + "Unknown", go.transform, "???"));
             Set(button, "shadow", UI("Shadow", go.transform));
             Set(button, "light", UI("Light", go.transform, false));

@@ -50,6 +50,7 @@ namespace PingoPark.Tests
             Assert.Contains("Pingu06New: NEW", dex);
             Assert.Contains("Pingu07Unknown: ???", dex);
 
+            Assert.StartsWith("the button", game.Run("press PingudexPinguButton.OnClick 07"));
             string card = game.Run("press PingudexPinguButton.OnClick 05", "show");
             Assert.Contains("PenguinName: Lula\n  PenguinDescription: Beware her sugar highs!", card);
             Assert.Contains("PenguinName: Ben", game.Run("press PinguCardUI.OnClickRightButton", "show"));
