@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Offerwall;
 using UnityEngine;
+using UnityEngine.Analytics;
 using UnityEngine.Audio;
 using UnityEngine.UI;
 using VoxelBusters.NativePlugins;
@@ -31,6 +33,15 @@ namespace Host
             Line(text, "notifications", NotificationService.ScheduledNotifications.Select(n => n.AlertBody));
             Line(text, "shared", Sharing.SharedMessages);
             Line(text, "opened", Application.OpenedURLs);
+            Line(text, "analytics", Analytics.Events.Select(e => e.Name));
+            if (RateMyApp.AskedCount > 0)
+            {
+                text.AppendLine("rating asked");
+            }
+            if (OfferwallService.ShowCount > 0)
+            {
+                text.AppendLine("offerwall opened");
+            }
             foreach (MenuScreen screen in MenuController.instance.menuScreens.Where(s => s.gameObject.activeInHierarchy && s.IsCanvasActive))
             {
                 if (screen is MENUPopup menu)

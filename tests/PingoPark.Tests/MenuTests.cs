@@ -176,7 +176,7 @@ namespace PingoPark.Tests
 
             PuzzleController.instance.UnlockPiece(0, PenguinCategory.Babies);
             PuzzleController.instance.UnlockPiece(1, PenguinCategory.Babies);
-            game.Run("wait 6");
+            Assert.Contains("rating asked", game.Run("wait 6", "show"));
             Assert.Equal(1, RateMyApp.AskedCount);
         }
 

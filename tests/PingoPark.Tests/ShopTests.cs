@@ -98,6 +98,7 @@ namespace PingoPark.Tests
             game.Run("press OfferwallUI.ShowOfferwall");
             Assert.Equal(1, OfferwallService.ShowCount);
             Assert.DoesNotContain("screen OfferwallUI", game.Show());
+            Assert.Contains("offerwall opened", game.Show());
 
             OfferwallService.CompleteOffer(5);
             game.Run("press IAPPopUp.OpenOfferwallScreen", "press OfferwallUI.ShowOfferwall");

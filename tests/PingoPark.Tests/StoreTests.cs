@@ -33,6 +33,7 @@ namespace PingoPark.Tests
             string opened = game.Run("press BackButton.OnClickButton", "tap PinguGiftBox", "press NewFloatieUI.PlayOutAnimation", "tap PinguGiftBox", "show");
             Assert.DoesNotContain("GiftBox", opened);
             Assert.Contains(": MINNIE (2)", opened);
+            Assert.Contains("analytics: buy_penguin, buy_penguin, unlock_floatie, unlock_penguin", opened);
             Assert.Contains("store button\n", game.Run("wait 25", "show"));
             Assert.True(game.Errors == "", game.Errors);
         }
