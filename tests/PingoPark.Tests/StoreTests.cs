@@ -33,6 +33,7 @@ namespace PingoPark.Tests
             string opened = game.Run("press BackButton.OnClickButton", "tap PinguGiftBox", "press NewFloatieUI.PlayOutAnimation", "tap PinguGiftBox", "show");
             Assert.DoesNotContain("GiftBox", opened);
             Assert.Contains(": MINNIE (2)", opened);
+            Assert.Contains("analytics: buy_penguin, buy_penguin, unlock_floatie, unlock_penguin", opened);
             Assert.Contains("store button\n", game.Run("wait 25", "show"));
             Assert.True(game.Errors == "", game.Errors);
         }
@@ -50,6 +51,7 @@ namespace PingoPark.Tests
             Assert.Contains("Pingu06New: NEW", dex);
             Assert.Contains("Pingu07Unknown: ???", dex);
 
+            Assert.StartsWith("the button", game.Run("press PingudexPinguButton.OnClick 07"));
             string card = game.Run("press PingudexPinguButton.OnClick 05", "show");
             Assert.Contains("PenguinName: Lula\n  PenguinDescription: Beware her sugar highs!", card);
             Assert.Contains("PenguinName: Ben", game.Run("press PinguCardUI.OnClickRightButton", "show"));
