@@ -174,6 +174,21 @@ namespace PingoPark.Tests
         }
 
         [Fact]
+        public void PendingPiecesAndToysRaiseTheirFloatingButtonsAgainAfterARestart()
+        {
+            Session game = AtBatch7();
+            PuzzleController.instance.SetRandomPiecePendingByUnlockedCategories();
+            Singleton<CollectiblesController>.Instance.UnlockRandomCollectible();
+            game.Restart();
+
+            string screen = game.Run("wait 1", "show");
+            Assert.Contains("PendingPuzzlesCounter 1", screen);
+            Assert.Contains("PendingToysCounter 1", screen);
+            Assert.Contains("screen PingudexUI", game.Run("press FloatingUIButton.OnClickButton PendingPuzzlesCounter", "show"));
+            Assert.Contains("room TOY_ROOM", game.Run("press FloatingUIButton.OnClickButton PendingToysCounter", "show"));
+        }
+
+        [Fact]
         public void NotificationsAreScheduledOnPauseAndClearedOnResumeAndTheFirstPieceAsksForARating()
         {
             Session game = AtBatch7();

@@ -171,5 +171,7 @@ public class ReminderNotificationController : Singleton<ReminderNotificationCont
 
         Invoke("CheckRoulette", 1f);
         Invoke("OnMissionPendingUpdate", 1f);
+        Invoke("OnPuzzlePieceUnlocked", 1f);
+        Invoke("OnToyPendingUnlocked", 1f);
     }
 }
