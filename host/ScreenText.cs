@@ -41,7 +41,6 @@ namespace Host
             ShowStore(text);
             ShowLuck(text);
             ShowMenu(text);
-            ShowShop(text);
             foreach (ToolTip tip in UnityEngine.Object.FindObjectsOfType<ToolTip>().Where(t => t.IsShowing))
             {
                 text.AppendLine("tooltip " + tip.name + ": " + (tip.tooltipText != null ? tip.tooltipText.text : ""));
@@ -60,7 +59,6 @@ namespace Host
         static partial void ShowStore(StringBuilder text);
         static partial void ShowLuck(StringBuilder text);
         static partial void ShowMenu(StringBuilder text);
-        static partial void ShowShop(StringBuilder text);
         static partial void ShowIntro(StringBuilder text);
 
         public static string PenguinName(int order)

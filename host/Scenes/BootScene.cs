@@ -40,11 +40,9 @@ namespace Host
             AddPrefab(prefabs, "ReduceTimeParticle", TextParticle("ReduceTimeParticle", "ReduceTimeParticle"));
             AddPrefab(prefabs, "coins_particle_ui", UIParticle("CoinsParticle", "coins_particle_ui", "CoinsText"));
             AddPrefab(prefabs, "gem_particle_ui", UIParticle("GemParticle", "gem_particle_ui", "GemsText"));
-            AddCoreLoopPrefabs(prefabs);
             AddStorePrefabs(prefabs);
             AddLuckPrefabs(prefabs);
             AddMenuPrefabs(prefabs);
-            AddShopPrefabs(prefabs);
             AddIntroPrefabs(prefabs);
 
             PoolManager pools = Add<PoolManager>(services);
@@ -55,11 +53,9 @@ namespace Host
         }
 
         // the prefabs of each job's area, in the other files of this class
-        static partial void AddCoreLoopPrefabs(List<PoolManager.PrefabEntry> prefabs);
         static partial void AddStorePrefabs(List<PoolManager.PrefabEntry> prefabs);
         static partial void AddLuckPrefabs(List<PoolManager.PrefabEntry> prefabs);
         static partial void AddMenuPrefabs(List<PoolManager.PrefabEntry> prefabs);
-        static partial void AddShopPrefabs(List<PoolManager.PrefabEntry> prefabs);
         static partial void AddIntroPrefabs(List<PoolManager.PrefabEntry> prefabs);
 
         public static void AddPrefab(List<PoolManager.PrefabEntry> prefabs, string key, GameObject prefab)

@@ -274,12 +274,11 @@ namespace Host
         }
 
         /// <summary>A button that opens a menu screen</summary>
-        public static Button MenuButton(Transform parent, string name, MenuScreenId screen, bool isParentScreen = true)
+        public static Button MenuButton(Transform parent, string name, MenuScreenId screen)
         {
             GameObject go = UI(name, parent);
             MenuButton menuButton = Add<MenuButton>(go);
             menuButton.menuId = screen;
-            menuButton.isParentScreen = isParentScreen;
             return Button("Button", go.transform, menuButton, nameof(global::MenuButton.OnButtonClick), label: "MenuButton.OnButtonClick " + screen);
         }
 
