@@ -16,22 +16,16 @@ namespace PingoPark.Tests
         static readonly string[] CollectSeven = Enumerable.Repeat("tap ScooterPingu", 7).ToArray();
 
         [Fact]
-        public void WhenTheCountdownEndsTheScooterBringsTheBatchsPenguins()
+        public void WhenTheCountdownEndsTheScooterBringsTheBatchWhoseTapsPayTheEntryAndPutThePenguinsOnFloatiesThenLeaves()
         {
             Session game = new Session();
             Assert.Contains("batch 0  next batch in 00:19", game.Show());
 
-            string screen = game.Run(FirstBatch, "show");
+            string arrived = game.Run(FirstBatch, "show");
+            Assert.Contains("batch 1\n", arrived);
+            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", arrived);
 
-            Assert.Contains("batch 1\n", screen);
-            Assert.Contains("scooter here: PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0), PONGO (0)\n", screen);
-        }
-
-        [Fact]
-        public void ATapPaysTheEntryAndPutsThePenguinOnAFloatieAndTheEmptyScooterLeaves()
-        {
-            Session game = new Session();
-            string screen = game.Run(FirstBatch, "tap ScooterPingu", "show");
+            string screen = game.Run("tap ScooterPingu", "show");
 
             Assert.Contains("coins 10 ", screen);
             Assert.Single(On(screen, "PONGO (0)"));
@@ -96,7 +90,7 @@ namespace PingoPark.Tests
         [Fact]
         public void PenguinsOfTheLastOrderSwitchInsteadOfMerging()
         {
-            Session game = Returning(Worlds("", 49, 49));
+            Session game = Session.AtBatch(0, 20, changeSave: saved => Session.SaveWorld(0, 49, 49, 49));
 
             string screen = game.Run("drag Floatie00 Floatie01", "show");
 
@@ -134,7 +128,7 @@ namespace PingoPark.Tests
             // two seconds of frames and two seconds taken off
             Assert.InRange(before - BatchController.Instance.CurrentSpawnTime, 3.9f, 4.1f);
 
-            game = Returning(batch: BatchTen, gems: 12);
+            game = Session.AtBatch(10, 60, 12, saved => saved.currentAdsToAccelerate = 3);
             string screen = game.Run("press BatchTimer.ShowAcceleratorPopUp", "show");
             Assert.Contains("screen AcceleratorUI\n  PriceText: 10\n", screen);
 
@@ -147,7 +141,7 @@ namespace PingoPark.Tests
         [Fact]
         public void WithTooFewGemsTheGemStoreOpensAndAnAdBringsTheBatch()
         {
-            Session game = Returning(batch: BatchTen, gems: 9);
+            Session game = Session.AtBatch(10, 60, 9, saved => saved.currentAdsToAccelerate = 3);
             game.Run("press BatchTimer.ShowAcceleratorPopUp", "press AcceleratorPopUp.AccelerateBatchWithGems");
             Assert.True(MenuController.instance.IsScreenShowingById(MenuScreenId.InAppStoreUI));
             Assert.Contains("batch 10  next batch in", game.Show());
@@ -163,7 +157,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheFifthBatchStartsTheSecondKeyBatchWithItsTimeAndCost()
         {
-            Session game = Returning(batch: Batch(4, 0, 1, 0));
+            Session game = Session.AtBatch(4, 1);
             game.Run("wait 6");
             game.Run(CollectSeven);
 
@@ -174,7 +168,7 @@ namespace PingoPark.Tests
         [Fact]
         public void AFloatieUnlocksWhenTheGridsWorthPassesItsThresholdAndIsBoughtOnClose()
         {
-            Session game = Returning(Worlds(Penguins(16, 4), 3, 3));
+            Session game = Session.AtBatch(0, 20, changeSave: saved => Session.SaveWorld(0, 4, 3, 3));
             Assert.Contains("screen NewFloatieUI", game.Run("drag Floatie00 Floatie01", "show"));
             Assert.Contains("Floatie07: locked", game.Show());
 
@@ -212,7 +206,11 @@ namespace PingoPark.Tests
             Assert.Contains("hands: ImportPenguinsHand", game.Run(FirstBatch, "show"));
 
             // the first batch's penguins fill the grid of 7
-            game = Returning(Worlds(Penguins(7, 0, 7), 0, 0, 0, 0, 0, 0, 0), Batch(1, 0, 20, -1));
+            game = Session.AtBatch(1, 20, changeSave: saved =>
+            {
+                saved.currentAdsToAccelerate = -1;
+                Session.SaveWorld(0, 0, 0, 0, 0, 0, 0, 0, 0);
+            });
             Assert.Contains("MergePenguinsHand", game.Show());
             Assert.DoesNotContain("ImportPenguinsHand", game.Show());
 
@@ -222,7 +220,11 @@ namespace PingoPark.Tests
         [Fact]
         public void MergesFloatiesAndAccelerationsReachTheAnalytics()
         {
-            Session game = Returning(Worlds(Penguins(16, 3), 3, 3), BatchTen);
+            Session game = Session.AtBatch(10, 60, changeSave: saved =>
+            {
+                saved.currentAdsToAccelerate = 3;
+                Session.SaveWorld(0, 3, 3, 3);
+            });
             game.Run("drag Floatie00 Floatie01", "press NewPinguUI.PlayOutroAnimation", "press NewFloatieUI.PlayOutAnimation");
             game.Run("press BatchTimer.ShowAcceleratorPopUp", "press AcceleratorPopUp.TryToAccelerateWithAd");
 
@@ -255,49 +257,10 @@ namespace PingoPark.Tests
             Assert.Null(Commands.Find("GemParticle"));
         }
 
-        static readonly string BatchTen = Batch(10, 1, 60, 3);
-
         /// <summary>The floaties that show what, in the order of the screen</summary>
         static string[] On(string screen, string what)
         {
             return Regex.Matches(screen, @"(Floatie0\d): " + Regex.Escape(what) + "\n").Select(m => m.Groups[1].Value).ToArray();
-        }
-
-        /// <summary>A player who comes back to a saved park: the worlds' data, the batch, the gems</summary>
-        static Session Returning(string worlds = null, string batch = null, int gems = 0)
-        {
-            Session game = new Session();
-            game.Restart(() =>
-            {
-                if (worlds != null)
-                {
-                    PlayerPrefs.SetString("WorldsData", worlds);
-                }
-                if (batch != null)
-                {
-                    PlayerPrefs.SetString("CurrentBatch", batch);
-                }
-                PlayerPrefs.SetInt("CurrentDiamonds", gems);
-            });
-            return game;
-        }
-
-        static string Worlds(string penguins, params int[] orders)
-        {
-            return "{\"worlds\":[{\"IdWorld\":0,\"IsUnlocked\":true," + penguins + "\"RoomData\":{\"mergeBases\":["
-                + string.Join(",", orders.Select(o => "{\"bought\":true,\"hasMergeable\":true,\"mergeableOrder\":" + o + "}")) + "]}}]}";
-        }
-
-        static string Penguins(int gridValue, int maxOrder, int arrived = 0)
-        {
-            return "\"PenguinsData\":{\"gridPenguinsValue\":\"" + gridValue + "\",\"maxGridPenguinsValue\":\"" + gridValue
-                + "\",\"arrivedPenguinsValue\":\"" + arrived + "\",\"maxUnlockedPenguinOrder\":" + maxOrder + "},";
-        }
-
-        static string Batch(int batch, int keyBatch, int time, int ads)
-        {
-            return "{\"batch\":{\"batchTime\":" + time + ",\"maxBatchTime\":" + time + ",\"currentBatch\":" + batch + ",\"currentKeyBatch\":" + keyBatch
-                + ",\"currentAdsToAccelerate\":" + ads + "},\"batchObjects\":[]}";
         }
     }
 }

@@ -20,9 +20,9 @@ namespace PingoPark.Tests
             Mission mission = new Mission { remainingTime = 600, rewardType = GlobalData.RewardsType.Gems, rewardAmount = 6 };
             mission.subMissions.AddRange(new[] { Sub(Type.CollectBatch, 150), Sub(Type.CollectPenguins, 300), Sub(Type.MergePenguins, 4) });
             mission.subMissions[2].rewardType = GlobalData.RewardsType.Gems;
-            Session game = AtBatch(18);
+            Session game = Session.AtBatch(18);
             Assert.StartsWith("no button", game.Run("press MenuButton.OnButtonClick MissionsUI"));
-            game = AtBatch(19, 2, () => SaveManager.Instance.SaveCurrentMission(mission));
+            game = Session.AtBatch(19, 2, changeSave: saved => SaveManager.Instance.SaveCurrentMission(mission));
 
             game.Run("wait 3", "tap ScooterPingu", "tap ScooterPingu");
             string[] penguins = Regex.Matches(game.Show(), @"(Floatie\d\d): PONGO").Select(m => m.Groups[1].Value).ToArray();
@@ -52,9 +52,9 @@ namespace PingoPark.Tests
         [Fact]
         public void TheRoulettesFirstSpinIsFreeAndPaysTheRewardTheWheelDrew()
         {
-            Session game = AtBatch(18);
+            Session game = Session.AtBatch(18);
             Assert.StartsWith("no button", game.Run("press MenuButton.OnButtonClick RouletteUI"));
-            game = AtBatch(19);
+            game = Session.AtBatch(19);
             Assert.Contains("SpinButtonText: Spin!", game.Run("press MenuButton.OnButtonClick RouletteUI", "show"));
 
             string shown = game.Run("press RouletteUI.SpinNormalRoulette", "wait 4", "show");
@@ -71,7 +71,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheLastAdSpinLeavesTheCooldownAfterWhichTheRouletteResets()
         {
-            Session game = AtBatch(19, 600, () =>
+            Session game = Session.AtBatch(19, 600, changeSave: saved =>
             {
                 PlayerPrefs.SetInt("RemainingRouletteAds", 1);
                 PlayerPrefs.SetInt("RouletteRemainingTime", 5000);
@@ -91,7 +91,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TenTapsPullTheFishermansCatchWhichIsPaidTimesTheVIPMultiplier()
         {
-            Session game = AtBatch(8);
+            Session game = Session.AtBatch(8);
             game.Run("wait 5");
             BillingStandIn.ActiveSubscriptions.Add("vip_pass");
             game.Run("resume");
@@ -123,7 +123,7 @@ namespace PingoPark.Tests
         [Fact]
         public void ASecuredRewardTypeIsTheNextCatchAndTheTimerRestartsAfterItsClaim()
         {
-            Session game = AtBatch(8, 600, () =>
+            Session game = Session.AtBatch(8, 600, changeSave: saved =>
             {
                 SaveManager.Instance.SaveHasUsedFisherman();
                 SaveManager.Instance.SaveFishermanData(new FishermanInfo { remainingTime = 5 });
@@ -146,7 +146,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheFishermansDayEndsWithItsFifthCatchAndStartsAgainTheNextDay()
         {
-            Session game = AtBatch(8, 600, () =>
+            Session game = Session.AtBatch(8, 600, changeSave: saved =>
             {
                 SaveManager.Instance.SaveHasUsedFisherman();
                 SaveManager.Instance.SaveFishermanData(new FishermanInfo { currentRewardIndex = 4 });
@@ -171,9 +171,9 @@ namespace PingoPark.Tests
         [Fact]
         public void WithFewCoinsAfterBatch15TheChestOpensWithAnAdAndPays()
         {
-            Session game = AtBatch(14);
+            Session game = Session.AtBatch(14);
             Assert.DoesNotContain("chest to open", game.Run("wait 1", "show"));
-            game = AtBatch(15);
+            game = Session.AtBatch(15);
             Assert.Contains("chest to open", game.Run("wait 1", "show"));
 
             string paid = game.Run("press ChestUI.ActivateChest", "wait 1.7", "show");
@@ -186,7 +186,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheChestOpensThreeTimesADay()
         {
-            Session game = AtBatch(15);
+            Session game = Session.AtBatch(15);
             game.Run("wait 1", "press ChestUI.ActivateChest", "wait 1", "press ChestUI.ActivateChest", "wait 1");
             Assert.Contains("chest to open", game.Show());
             game.Run("press ChestUI.ActivateChest", "wait 3");
@@ -205,7 +205,7 @@ namespace PingoPark.Tests
         [Fact]
         public void ATappedSeagullStartsThePartyWhoseEndPaysItsCoins()
         {
-            Session game = AtBatch(19, 2);
+            Session game = Session.AtBatch(19, 2);
             game.Run("wait 3", "tap ScooterPingu");
             WaitFor(game, "seagull flying", 130);
             int coins = Coins(game.Show());
@@ -228,7 +228,7 @@ namespace PingoPark.Tests
         {
             Mission mission = new Mission { remainingTime = 600 };
             mission.subMissions.AddRange(new[] { Sub(Type.CollectSparkle, 150), Sub(Type.CollectPenguins, 300), Sub(Type.MergePenguins, 400) });
-            Session game = AtBatch(19, 600, () => SaveManager.Instance.SaveCurrentMission(mission));
+            Session game = Session.AtBatch(19, 600, changeSave: saved => SaveManager.Instance.SaveCurrentMission(mission));
             string fish = Regex.Match(WaitFor(game, "golden fish at", 61), "golden fish at .*").Value;
             Assert.DoesNotContain("golden fish", ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN));
             Assert.Contains(fish, ToRoom(game, GlobalData.CameraRoomsIndex.MAIN_GAME));
@@ -258,18 +258,6 @@ namespace PingoPark.Tests
             {
                 Assert.Equal(GlobalData.RewardsType.Coins, Rewards.GetReward(rewards).rewardType);
             }
-        }
-
-        /// <summary>A player at that batch: the saved batch (and what else save writes) is changed before a new start</summary>
-        static Session AtBatch(int batch, float batchTime = 600, Action save = null)
-        {
-            Session game = new Session();
-            game.Restart(() =>
-            {
-                SaveManager.Instance.SaveCurrentBatch(new Batch { currentBatch = batch, currentKeyBatch = 2, batchTime = batchTime, maxBatchTime = batchTime });
-                save?.Invoke();
-            });
-            return game;
         }
 
         /// <summary>Ten taps pull the catch; its particles pay it</summary>

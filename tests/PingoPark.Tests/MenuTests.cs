@@ -16,7 +16,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheBasementKeysPayInOrderAndAPromoCodeIsAskedOfTheServer()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick SafeUI");
 
             Assert.Contains("safe field: coins", game.Run("type SafeField coins", "press SafeUI.TryReward", "show"));
@@ -47,7 +47,7 @@ namespace PingoPark.Tests
         [Fact]
         public void ChangingTheSkinChangesFloatiesBackgroundWavesAndCamera()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             string iceberg = game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick SettingsUI", "press SkinsController.ChangeToIceberg", "show");
 
             Assert.Contains("skin ICEBERG: Background_ICEBERG, floatie Skins/ICEBERG/Floati1, waves RGBA(0.930, 0.980, 1.000, 1.000), camera RGBA(0.620, 0.860, 0.950, 1.000)", iceberg);
@@ -72,7 +72,7 @@ namespace PingoPark.Tests
         [Fact]
         public void MusicSoundAndLanguageChangeAndAreKeptAfterARestart()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick SettingsUI");
             string changed = game.Run("press SettingsUI.ToggleMusic", "press SettingsUI.ToggleFX", "press DropdownSelector.Toggle", "press SettingsUI.ChangeLanguage 2", "show");
             int played = AudioManager.Instance.PlayedOneShots.Count;
@@ -109,7 +109,7 @@ namespace PingoPark.Tests
         {
             Session game = new Session();
             Assert.StartsWith("no button", game.Run("press MenuButton.OnButtonClick MenuUI"));
-            game = AtBatch7();
+            game = Session.AtBatch(7);
             string menu = game.Run("press MenuButton.OnButtonClick MenuUI", "show");
             Assert.Contains("menu background: ParkBackground", menu);
             Assert.Contains("VersionText: Version 3", menu);
@@ -133,7 +133,7 @@ namespace PingoPark.Tests
         [Fact]
         public void CreditsAndNoConnectionOpenAndClose()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             Assert.Contains("screen CreditsUI", game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick Credits", "show"));
             string closed = game.Run("press CloseAllButton.OnClickCloseAllButton", "show");
             Assert.DoesNotContain("screen ", closed);
@@ -146,7 +146,7 @@ namespace PingoPark.Tests
         [Fact]
         public void ARoomButtonMovesTheCameraShowsThatRoomsUIAndChangesTheMusic()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             Assert.Contains("hidden under the popup: MainRoomUI", game.Run("press MenuButton.OnButtonClick MenuUI", "show"));
             string fisherman = game.Run("press ChangeCameraRoomButton.ChangeRoom FISHERMAN", "show");
 
@@ -161,7 +161,7 @@ namespace PingoPark.Tests
         [Fact]
         public void ABatchArrivingInAnotherRoomRaisesAFloatingButtonThatLeadsToThePark()
         {
-            Session game = AtBatch7(5);
+            Session game = Session.AtBatch(7, 5);
             game.Run("press MenuButton.OnButtonClick MenuUI", "press ChangeCameraRoomButton.ChangeRoom FISHERMAN", "wait 5");
             string raised = game.Show();
 
@@ -176,7 +176,7 @@ namespace PingoPark.Tests
         [Fact]
         public void PendingPiecesAndToysRaiseTheirFloatingButtonsAgainAfterARestart()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             PuzzleController.instance.SetRandomPiecePendingByUnlockedCategories();
             Singleton<CollectiblesController>.Instance.UnlockRandomCollectible();
             game.Restart();
@@ -191,7 +191,7 @@ namespace PingoPark.Tests
         [Fact]
         public void NotificationsAreScheduledOnPauseAndClearedOnResumeAndTheFirstPieceAsksForARating()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             Assert.Contains("notifications: Your batch has arrived!", game.Run("pause", "show"));
             Assert.DoesNotContain("notifications", game.Run("resume", "show"));
 
@@ -204,7 +204,7 @@ namespace PingoPark.Tests
         [Fact]
         public void MultipliersAddReduceAndGoAndAreKeptAfterARestart()
         {
-            Session game = AtBatch7();
+            Session game = Session.AtBatch(7);
             game.Run("press MultiplierController.AddMultiplier VIP", "press MultiplierController.AddMultiplier VIP", "press MultiplierController.ReduceMultiplier VIP");
             game.Restart();
 
@@ -234,14 +234,6 @@ namespace PingoPark.Tests
             // five minutes in frames of a second, one step of the countdown each
             Engine.Advance(300, 1);
             Assert.Contains("upgrades: DoubleCoins off", game.Show());
-        }
-
-        /// <summary>A player at batch 7, when the menu button comes, with the next batch in that many seconds</summary>
-        static Session AtBatch7(float batchTime = 600)
-        {
-            Session game = new Session();
-            game.Restart(() => SaveManager.Instance.SaveCurrentBatch(new Batch { currentBatch = 7, currentKeyBatch = 1, batchTime = batchTime, maxBatchTime = batchTime }));
-            return game;
         }
 
         /// <summary>Types a code in the safe, presses OK and waits (the promo server answers in real time) for the field to change</summary>

@@ -40,7 +40,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheVipScreenOpensFromAClosedPremiumFloatieAndFromTheMenuAndTheFloatieStaysClosedWithoutThePass()
         {
-            Session game = AtTheSeventhBatch();
+            Session game = Session.AtBatch(7);
             game.Run("tap Floatie13");
             Assert.Contains("screen VipPassUI", game.Show());
 
@@ -109,18 +109,10 @@ namespace PingoPark.Tests
             Assert.Equal("", game.Errors);
         }
 
-        /// <summary>A player at the seventh batch, with the penguin store's and the menu's buttons shown</summary>
-        static Session AtTheSeventhBatch()
-        {
-            Session game = new Session();
-            game.Restart(() => PlayerPrefs.SetString("CurrentBatch", PlayerPrefs.GetString("CurrentBatch").Replace("\"currentBatch\":0", "\"currentBatch\":7")));
-            return game;
-        }
-
         /// <summary>The penguin store sends a player without coins to the gem store</summary>
         static Session OpenStore()
         {
-            Session game = AtTheSeventhBatch();
+            Session game = Session.AtBatch(7);
             game.Run("press MenuButton.OnButtonClick PenguinStoreUI", "press PenguinStoreSlot.OnClickBuyPenguin 00");
             return game;
         }

@@ -11,7 +11,7 @@ namespace PingoPark.Tests
         [Fact]
         public void TheStoreSellsPenguinsAsGiftBoxesThatOpenIntoThem()
         {
-            Session game = Saved(Batch(3, 30), World(60, 1, 0, 0, 1, 1, 0), 20);
+            Session game = Session.AtBatch(3, 30, 20, saved => Session.SaveWorld(60, 1, 0, 0, 1, 1, 0));
             Assert.Contains("store button (animating)", game.Show());
 
             string store = game.Run("press MenuButton.OnButtonClick PenguinStoreUI", "show");
@@ -41,7 +41,11 @@ namespace PingoPark.Tests
         [Fact]
         public void ThePingudexShowsTheFoundPenguinsByCategoryAndTheirCards()
         {
-            Session game = Saved(Batch(11, 60), World(0, 6, 6), 0, "PuzzleData", Puzzle(0, 8, 8));
+            Session game = Session.AtBatch(11, 60, changeSave: saved =>
+            {
+                Session.SaveWorld(0, 6, 6);
+                PlayerPrefs.SetString("PuzzleData", Puzzle(0, 8, 8));
+            });
 
             string dex = game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick PingudexUI", "show");
             Assert.Contains("PenguinsCounter: 7/50", dex);
@@ -61,7 +65,12 @@ namespace PingoPark.Tests
         [Fact]
         public void AScooterPieceIsPendingTheCardUnlocksItAFullPuzzleIsFinishedAndAPieceCanBeBought()
         {
-            Session game = Saved(Batch(10, 1), World(0, 6, 6), 5, "PuzzleData", Puzzle(8, -1, 1));
+            Session game = Session.AtBatch(10, 1, 5, saved =>
+            {
+                saved.maxBatchTime = 60;
+                Session.SaveWorld(0, 6, 6);
+                PlayerPrefs.SetString("PuzzleData", Puzzle(8, -1, 1));
+            });
 
             Assert.Contains("with puzzle piece", game.Run("wait 6", "show"));
             while (Commands.Find("ScooterPingu") != null)
@@ -88,7 +97,11 @@ namespace PingoPark.Tests
         [Fact]
         public void AToyOnTheScooterIsWonByATapAndStaysPending()
         {
-            Session game = Saved(Batch(0, 1, true), World(0, -1), 0);
+            Session game = Session.AtBatch(0, 1, changeSave: saved =>
+            {
+                saved.spawnCollectibleInScooter = true;
+                Session.SaveWorld(0, -1);
+            });
 
             Assert.Contains("toy on the scooter", game.Run("wait 6", "show"));
             string won = game.Run("tap CollectibleNotification", "show");
@@ -101,7 +114,7 @@ namespace PingoPark.Tests
         [Fact]
         public void KnownPenguinsUpToTwoOrdersBelowTheBestCostGemsThatDoubleWithEachOrderCloser()
         {
-            Session game = Saved(Batch(3, 30), World(0, 6, 6), 0);
+            Session game = Session.AtBatch(3, 30, changeSave: saved => Session.SaveWorld(0, 6, 6));
 
             string store = game.Run("press MenuButton.OnButtonClick PenguinStoreUI", "show");
             // gem prices from each penguin's base price d: 2d-1, 4d-3, 8d-7, then 16d-15 for the next new one
@@ -117,7 +130,11 @@ namespace PingoPark.Tests
         public void ARandomToyIsNeverOneAlreadyWon()
         {
             string won = string.Join(",", new[] { 0, 1, 2, 3, 5, 6, 8, 9 }.Select(id => "{\"collectibleId\":" + id + "}"));
-            Saved(Batch(3, 30), World(0, 0), 0, "Collectibles", "{\"collectibles\":[" + won + "]}");
+            Session.AtBatch(3, 30, changeSave: saved =>
+            {
+                Session.SaveWorld(0, 0);
+                PlayerPrefs.SetString("Collectibles", "{\"collectibles\":[" + won + "]}");
+            });
             CollectiblesController toys = Singleton<CollectiblesController>.Instance;
 
             for (int i = 0; i < 20; i++)
@@ -129,40 +146,6 @@ namespace PingoPark.Tests
             Assert.True(toys.HasAllCollectibles());
             Assert.Equal(2, toys.GetPendingCollectibles());
             Assert.Equal(-1, toys.GetRandomCollectibleIndex());
-        }
-
-        /// <summary>A player who comes back to a save with this batch, world, gems and other entries</summary>
-        static Session Saved(string batch, string world, int gems, params string[] keysAndValues)
-        {
-            Session game = new Session();
-            game.Restart(() =>
-            {
-                PlayerPrefs.SetString("CurrentBatch", batch);
-                PlayerPrefs.SetString("WorldsData", world);
-                PlayerPrefs.SetInt("CurrentDiamonds", gems);
-                for (int i = 0; i < keysAndValues.Length; i += 2)
-                {
-                    PlayerPrefs.SetString(keysAndValues[i], keysAndValues[i + 1]);
-                }
-            });
-            return game;
-        }
-
-        /// <summary>An emptied batch counting down to the next</summary>
-        static string Batch(int batch, int time, bool toy = false)
-        {
-            return "{\"batch\":{\"batchTime\":" + time + ",\"maxBatchTime\":60,\"currentBatch\":" + batch + ",\"currentKeyBatch\":" + (batch > 5 ? 1 : 0)
-                + ",\"spawnCollectibleInScooter\":" + (toy ? "true" : "false") + "},\"batchObjects\":[]}";
-        }
-
-        /// <summary>The world with these coins, the best penguin found, and penguins of these orders on the first floaties</summary>
-        static string World(int coins, int maxOrder, params int[] orders)
-        {
-            int value = orders.Sum(o => 1 << o);
-            return "{\"worlds\":[{\"IdWorld\":0,\"IsUnlocked\":true,\"CoinsData\":{\"totalCoins\":" + coins + "},\"PenguinsData\":{\"gridPenguinsValue\":\"" + value
-                + "\",\"maxGridPenguinsValue\":\"" + value + "\",\"arrivedPenguinsValue\":\"" + value + "\",\"maxUnlockedPenguinOrder\":" + maxOrder
-                + ",\"maxUnlockedCategory\":" + System.Math.Max(0, maxOrder / 5) + "},\"RoomData\":{\"mergeBases\":["
-                + string.Join(",", orders.Select(o => "{\"bought\":true,\"hasMergeable\":true,\"mergeableOrder\":" + o + "}")) + "]}}]}";
         }
 
         /// <summary>The Babies puzzle with its first pieces unlocked, one piece pending (or -1), and the pieces still to find</summary>
