@@ -152,11 +152,7 @@ namespace PingoPark.Tests
                 SaveManager.Instance.SaveFishermanData(new FishermanInfo { currentRewardIndex = 4 });
             });
             ToRoom(game, GlobalData.CameraRoomsIndex.FISHERMAN);
-            for (int tap = 0; tap < 10; tap++)
-            {
-                game.Run("press FishermanUI.TapToClaimReward");
-            }
-            string done = game.Run("wait 2", "show");
+            string done = Catch(game);
             Assert.Contains("ComeBackText:  Come back tomorrow for more", done);
             Assert.DoesNotContain("NextCatchIn", done);
             Assert.DoesNotContain("TapText", done);
