@@ -176,7 +176,7 @@ namespace Host
             fisherman.completedRewardImages = completed;
             fisherman.timerPositions = timerPositions;
 
-            foreach (GlobalData.RewardsType type in new[] { GlobalData.RewardsType.Coins, GlobalData.RewardsType.Gems, GlobalData.RewardsType.PuzzlePiece })
+            foreach (GlobalData.RewardsType type in new[] { GlobalData.RewardsType.Coins, GlobalData.RewardsType.Gems, GlobalData.RewardsType.PuzzlePiece, GlobalData.RewardsType.Collectible })
             {
                 Button button = Add<Button>(UI("Secure" + type, p));
                 button.image = Add<Image>(button.gameObject);
