@@ -347,6 +347,10 @@ namespace UnityEngine
                     Messages.Send(mb, "OnDisable");
                 }
             }
+            if (b.m_Awoken && mb != null)
+            {
+                Messages.Send(mb, "OnDestroy");
+            }
         }
 
         private static void Forget(GameObject go)
