@@ -28,7 +28,7 @@ namespace Host
                 {
                     Console.WriteLine(output.TrimEnd());
                 }
-                if (line.Trim() == "quit")
+                if (line.Trim().Split(' ')[0] == "quit")
                 {
                     break;
                 }

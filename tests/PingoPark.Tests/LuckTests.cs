@@ -17,7 +17,7 @@ namespace PingoPark.Tests
         [Fact]
         public void GameEventsAdvanceTheMissionsWhoseRewardsArePaidAndTheMainOneDoubledByAnAd()
         {
-            Mission mission = new Mission { remainingTime = 600, rewardType = GlobalData.RewardsType.Gems, rewardAmount = 6 };
+            Mission mission = new Mission { remainingTime = 60, rewardType = GlobalData.RewardsType.Gems, rewardAmount = 6 };
             mission.subMissions.AddRange(new[] { Sub(Type.CollectBatch, 150), Sub(Type.CollectPenguins, 300), Sub(Type.MergePenguins, 4) });
             mission.subMissions[2].rewardType = GlobalData.RewardsType.Gems;
             Session game = Session.AtBatch(18);
@@ -42,8 +42,9 @@ namespace PingoPark.Tests
             Assert.DoesNotContain("screen DiscoveryUI", game.Show());
             Assert.Equal("", game.Errors);
 
-            // once their time is over the missions are new
-            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-600).Ticks.ToString()));
+            // once their time is over the missions are new, in play and after a day away
+            Assert.Contains("SubMissionsCounterText: 0/3", game.Run("wait 60", "show"));
+            game.Restart(() => PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddDays(-1).Ticks.ToString()));
             string renewed = game.Run("press MenuButton.OnButtonClick MissionsUI", "show");
             Assert.Contains("RemainingTimeText: 23:59:5", renewed);
             Assert.Contains("SubMissionsCounterText: 0/3", renewed);
@@ -222,7 +223,7 @@ namespace PingoPark.Tests
         [Fact]
         public void GoldenFishHideOutsideTheMainRoomAndATapPaysCoinsAndCountsForTheMission()
         {
-            Mission mission = new Mission { remainingTime = 600 };
+            Mission mission = new Mission { remainingTime = 300 };
             mission.subMissions.AddRange(new[] { Sub(Type.CollectSparkle, 150), Sub(Type.CollectPenguins, 300), Sub(Type.MergePenguins, 400) });
             Session game = Session.AtBatch(19, 600, changeSave: saved => SaveManager.Instance.SaveCurrentMission(mission));
             string fish = Regex.Match(WaitFor(game, "golden fish at", 61), "golden fish at .*").Value;
@@ -234,6 +235,12 @@ namespace PingoPark.Tests
             Assert.InRange(Coins(paid), 20, 51);
             Assert.Contains("Counter0: Claim!", game.Run("press MenuButton.OnButtonClick MissionsUI", "show"));
             Assert.Equal("", game.Errors);
+            // their time runs out while the game is away: the open screen shows the new missions
+            game.Run("pause");
+            PlayerPrefs.SetString("OfflineSince", DateTime.UtcNow.AddSeconds(-400).Ticks.ToString());
+            string renewed = game.Run("resume", "show");
+            Assert.Contains("screen MissionsUI", renewed);
+            Assert.DoesNotContain("Counter0: Claim!", renewed);
         }
 
         [Fact]

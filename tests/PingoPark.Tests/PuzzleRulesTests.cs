@@ -50,6 +50,8 @@ namespace PingoPark.Tests
             Assert.Equal(8, puzzleData.GetPendingPiecesAmount());
             Assert.Equal(1, puzzleData.GetUnlockedPiecesAmount());
             Assert.False(puzzle.IsPuzzleFinished());
+            // every piece is pending or unlocked: none is left to draw
+            Assert.Null(puzzleData.GetRandomUnfinishedPuzzleByCategory(PenguinCategory.Babies));
 
             for (int i = 0; i < 9; i++)
             {

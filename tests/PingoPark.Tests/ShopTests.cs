@@ -73,6 +73,17 @@ namespace PingoPark.Tests
         }
 
         [Fact]
+        public void ASubscribedPlayersPenguinBringsAsManyPuzzlePiecesAsTheMultiplier()
+        {
+            Session game = Session.AtBatch(12, 20);
+            Subscribe(game);
+            PuzzleController.instance.probabilityToFindPieceInPenguins = 100;
+            game.Run("wait 20", "tap ScooterPingu");
+
+            Assert.Contains("puzzle pieces: 2 pending", game.Show());
+        }
+
+        [Fact]
         public void TheDailyGemsComeOnlyOnceADay()
         {
             Session game = Subscribed();

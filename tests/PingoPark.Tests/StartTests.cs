@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -41,6 +42,19 @@ namespace PingoPark.Tests
             Assert.Equal(Regex.Matches(left, ": PONGO").Count, Regex.Matches(back, ": PONGO").Count);
             Assert.Equal(7, Regex.Matches(back, ": PONGO").Count);
             Assert.InRange(Countdown(back), Countdown(left) - 12, Countdown(left) - 9);
+        }
+
+        [Fact]
+        public void QuitEndsThePlayersSessionEvenWithAWordAfterIt()
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetIn(new StringReader("quit now\nshow\n"));
+            Console.SetOut(output);
+            Host.Program.Main(new[] { "--save", new Session().SavePath });
+            Console.SetOut(console);
+
+            Assert.DoesNotContain("coins", output.ToString());
         }
 
         static int Countdown(string screen)

@@ -14,6 +14,11 @@ public class BackgroundSkin : MonoBehaviour
         skinsController.SkinsLoaded += ChangeBackgroundSkin;
     }
 
+    private void OnDestroy()
+    {
+        skinsController.SkinsLoaded -= ChangeBackgroundSkin;
+    }
+
     private void ChangeBackgroundSkin()
     {
         if(currentBackground == null)

@@ -13,6 +13,11 @@ public class CameraColorSkin : MonoBehaviour
         skinsController.SkinsLoaded += ChangeCameraColor;
     }
 
+    private void OnDestroy()
+    {
+        skinsController.SkinsLoaded -= ChangeCameraColor;
+    }
+
     private void ChangeCameraColor()
     {
         currentCamera.backgroundColor = skinsController.CurrentSkinSO.mainCameraColor;

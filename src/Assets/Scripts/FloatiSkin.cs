@@ -17,10 +17,23 @@ public class FloatiSkin : MonoBehaviour
         skinsController.SkinsLoaded += ChangeFloatiSprite;
         // The floaties take the world's sprite when the world loads and when one unlocks: the skin goes back on
         GameDataManager.OnEndLoadingWorld += ChangeFloatiSprite;
-        MergeableBase.OnUnlocked += unlockedBase => ChangeFloatiSprite();
+        MergeableBase.OnUnlocked += OnBaseUnlocked;
 
         if (floatiType == FloatiType.PremiumFloati)
             SubscriptionsController.Instance.OnSubscriptionUpdateData += OnSubscriptionUpdate;
+    }
+
+    private void OnDestroy()
+    {
+        skinsController.SkinsLoaded -= ChangeFloatiSprite;
+        GameDataManager.OnEndLoadingWorld -= ChangeFloatiSprite;
+        MergeableBase.OnUnlocked -= OnBaseUnlocked;
+        SubscriptionsController.Instance.OnSubscriptionUpdateData -= OnSubscriptionUpdate;
+    }
+
+    private void OnBaseUnlocked(MergeableBase unlockedBase)
+    {
+        ChangeFloatiSprite();
     }
 
     private void ChangeFloatiSprite()

@@ -124,6 +124,7 @@ public class MotorScooterController : MonoBehaviour
             {
                 motorScooterAnimator.Play(IdleMotorScooterAnimation);
             }
+            collectibleOnScooterObject.GetComponent<CollectibleInScooter>().CollectibleTapped -= OnCollectibleOnScooterTapped;
             collectibleOnScooterObject.GetComponent<CollectibleInScooter>().CollectibleTapped += OnCollectibleOnScooterTapped;
         }
         

@@ -149,6 +149,7 @@ public class LocalNotificationsController : MonoBehaviour
 
     void OnApplicationQuit()
     {
+        CancelLocalNotifications();
         SetUpLocalNotifications();
     }
 

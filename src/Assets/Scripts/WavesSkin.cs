@@ -24,6 +24,11 @@ public class WavesSkin : MonoBehaviour
         skinsController.SkinsLoaded += SetParticleColors;
     }
 
+    private void OnDestroy()
+    {
+        skinsController.SkinsLoaded -= SetParticleColors;
+    }
+
     private void SetParticleColors()
     {
         ParticleSystem.TrailModule tm = currentParticleSystem.trails;

@@ -205,8 +205,8 @@ public class Batch
             batchTime = maxBatchTime;
 
             currentBatchQuantity = UnityEngine.Random.Range(
-                batchData.keyBatches[currentKeyBatch].minMaxPenguinsPerBatch.x,
-                batchData.keyBatches[currentKeyBatch].minMaxPenguinsPerBatch.y + 1);
+                (int)batchData.keyBatches[currentKeyBatch].minMaxPenguinsPerBatch.x,
+                (int)batchData.keyBatches[currentKeyBatch].minMaxPenguinsPerBatch.y + 1);
 
             return;
         }

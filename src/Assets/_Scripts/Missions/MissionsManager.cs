@@ -56,6 +56,7 @@ public class MissionsManager : MonoBehaviour
             else
             {
                 currentMission.ResetMission(missionData);
+                MissionUpdated?.Invoke();
             }
         }
         else
@@ -75,7 +76,7 @@ public class MissionsManager : MonoBehaviour
             MissionTimerUpdate?.Invoke(currentMission.remainingTime);
         }
 
-        if (!currentMission.HasFinishedAllSubMissions())
+        if (!currentMission.HasFinishedAllSubMissions() || currentMission.hasClaimedReward)
         {
             currentMission.ResetMission(missionData);
             MissionUpdated?.Invoke();

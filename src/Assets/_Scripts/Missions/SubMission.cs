@@ -23,9 +23,9 @@ public class SubMission
     {
         difficulty = _difficulty;
         missionType = _missionType;
-        goalAmount = (int)Random.Range(_goalRandomAmount.x, _goalRandomAmount.y);
+        goalAmount = Random.Range((int)_goalRandomAmount.x, (int)_goalRandomAmount.y + 1);
         rewardType = _rewardType;
-        rewardAmount = (int)Random.Range(_rewardAmount.x, _rewardAmount.y);
+        rewardAmount = Random.Range((int)_rewardAmount.x, (int)_rewardAmount.y + 1);
     }
     
     public bool IsSubMissionDone()

@@ -15,7 +15,7 @@ public class UpgradeDurable : UpgradeBase
 
         if(remainingTime > 0)
         {
-            activatedTimes = (int)Mathf.Ceil((float)remainingTime / (float)CurrentLevel.upgradeValue);
+            activatedTimes = (int)Mathf.Ceil((float)remainingTime / (float)PurchasedLevel.upgradeValue);
         }
         else
         {
@@ -26,7 +26,10 @@ public class UpgradeDurable : UpgradeBase
 
     protected override void OnPurchasedUpgrade()
     {
-        remainingTime += CurrentLevel.upgradeValue;
+        remainingTime += PurchasedLevel.upgradeValue;
         isUpgradeActived = true;
     }
+
+    // A level bought without reactivation has already moved currentLevelId on
+    private UpgradeLevel PurchasedLevel => IsUpgradeReactivable ? CurrentLevel : data.levels[currentLevelId - 1];
 }

@@ -49,7 +49,7 @@ public class PenguinBatchObject : BatchObject
             // SUSCRIPCIÓN
             if (Singleton<SubscriptionsController>.Instance.Initialized && Singleton<SubscriptionsController>.Instance.IsActiveSubscription && hasPuzzlePiece)
             {
-                for (int i = puzzlePieceCount; i <= Singleton<SubscriptionsController>.Instance.mySubscriptionData.PuzzlePieceMultiplier; i++)
+                for (int i = puzzlePieceCount; i < Singleton<SubscriptionsController>.Instance.mySubscriptionData.PuzzlePieceMultiplier; i++)
                 {
                     if (PuzzleController.instance.HasPuzzlePendingPiecesByCategory(assignedPuzzleCategory)
                     && PuzzleController.instance.HasRemainingPieces(assignedPuzzleCategory))

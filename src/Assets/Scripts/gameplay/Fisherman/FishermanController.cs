@@ -148,7 +148,7 @@ public class FishermanController : MonoBehaviour
         fishermanInfo.rewardInfo.rewardType = reward.rewardType;
         Vector2 minMax = reward.minMaxRewardAmount;
 
-        int rewardAmount = (int)UnityEngine.Random.Range(minMax.x, minMax.y);
+        int rewardAmount = UnityEngine.Random.Range((int)minMax.x, (int)minMax.y + 1);
         fishermanInfo.rewardInfo.rewardAmount = rewardAmount;
 
         fishermanInfo.currentRewardIndex++;

@@ -121,6 +121,7 @@ public class MergeGridController : Singleton<MergeGridController>
         
         int index = 0;
         UnlockedBasesCount = 0;
+        availableGridBases.Clear();
         
         foreach (var mBase in gridBases)
         {

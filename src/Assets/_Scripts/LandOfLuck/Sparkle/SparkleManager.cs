@@ -35,7 +35,7 @@ public class SparkleManager : MonoBehaviour
                     spawned = PoolManager.Instance.GetPrefabPool("sparkle_particle").Spawn();
                     sparkle = spawned.GetComponent<SparkleBehavior>();
 
-                    var reward = mySparkleData.GetReward();
+                    var reward = new RewardObject { rewardType = mySparkleData.GetReward().rewardType };
                     reward.GetRandomRewardAmount(mySparkleData.minMaxGoldReward.x, mySparkleData.minMaxGoldReward.y);
 
                     sparkle.Init(SparklePositions.instance.UseRandomPosition(), reward);

@@ -100,7 +100,7 @@ public class PuzzleData
         PinguPuzzle[] orderedPuzzles = puzzles.ToArray();
         Array.Sort(orderedPuzzles, delegate (PinguPuzzle puzzle1, PinguPuzzle puzzle2) 
         {
-            return puzzle1.pendingPieces.Count > puzzle2.pendingPieces.Count ? -1 : 1;
+            return puzzle2.pendingPieces.Count.CompareTo(puzzle1.pendingPieces.Count);
         });
 
         return PuzzleController.instance.pinguPuzzleSO.GetPinguPuzzleData(orderedPuzzles[0].puzzleId).puzzleCategory;

@@ -68,7 +68,7 @@ public class PinguPuzzle
     /// </summary>
     public bool HasPendingPieces()
     {
-        return pendingPieces.Count < puzzlePieces.Count;
+        return pendingPieces.Count + UnlockedPiecesCount < puzzlePieces.Count;
     }
 
     public bool CanNotifyPendingPieces()
