@@ -26,7 +26,7 @@ public class AcceleratorPopUp : MenuScreen {
 
     void OnBatchTimeUpdated(float batchTimer) {
 		if (batchTimer <= 0f) {
-			CloseAcceleratorPopUp();
+			if (MenuController.instance.CurrentScreen == this) CloseAcceleratorPopUp();
 			return;
 		}
 		timeSpan = System.TimeSpan.FromSeconds(batchTimer);

@@ -155,6 +155,16 @@ namespace PingoPark.Tests
         }
 
         [Fact]
+        public void TheAcceleratorClosedBeforeTheBatchArrivesLeavesTheScreenOpenThenAlone()
+        {
+            Session game = Session.AtBatch(10, 5);
+            game.Run("press BatchTimer.ShowAcceleratorPopUp", "press AcceleratorPopUp.CloseAcceleratorPopUp", "press MenuButton.OnButtonClick MenuUI", "wait 3");
+
+            Assert.Contains("screen MENUPopup", game.Show());
+            Assert.Contains("batch 11\n", game.Show());
+        }
+
+        [Fact]
         public void TheFifthBatchStartsTheSecondKeyBatchWithItsTimeAndCost()
         {
             Session game = Session.AtBatch(4, 1);
@@ -196,6 +206,12 @@ namespace PingoPark.Tests
 
             Assert.DoesNotContain("NewPenguinUI", game.Run("press NewPinguUI.PlayOutroAnimation", "show"));
             Assert.DoesNotContain("NewPenguinUI", game.Run("drag " + pongos[2] + " " + pongos[3], "show"));
+            // the next new penguin shines in its own place; the last one's place stops turning
+            Transform kevin = MainScene.Screens.OfType<NewPinguUI>().Single().penguinObjects[1].transform;
+            Assert.Contains("new penguin's category: PONGO, KEVIN, ", game.Run("drag " + pongos[1] + " " + pongos[3], "show"));
+            float angle = kevin.eulerAngles.z;
+            game.Run("wait 1");
+            Assert.Equal(angle, kevin.eulerAngles.z);
         }
 
         [Fact]

@@ -66,6 +66,9 @@ namespace PingoPark.Tests
                 : reward.rewardType == GlobalData.RewardsType.Gems ? "gems " + amount + "\n" : "puzzle pieces: 1 pending", paid);
             Assert.Contains("RemainingAdsText: x3", paid);
             Assert.Empty(Advertisement.Shown);
+            // a wheel of many loops slows down to its end too
+            MainScene.Screens.OfType<Roulette.RouletteUI>().Single().rouletteLoops = 11;
+            Assert.Contains("RewardAmountText:", game.Run("press RouletteUI.SpinRouletteWithAD", "wait 36", "show"));
         }
 
         [Fact]

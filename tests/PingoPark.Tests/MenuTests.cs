@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using Host;
 using Papae.UnitySDK.Managers;
@@ -141,6 +142,23 @@ namespace PingoPark.Tests
             string noConnection = game.Run("press MenuButton.OnButtonClick MenuUI", "press MenuButton.OnButtonClick NoConnectionUI", "show");
             Assert.Contains("Title:  No connection :(", noConnection);
             Assert.Contains("screen MENUPopup", game.Run("press BackButton.OnClickButton", "show"));
+        }
+
+        [Fact]
+        public void ScreensOpenOverNoScreenHoweverQuicklyTheyFollowAndCloseWithNoAnimation()
+        {
+            Session game = Session.AtBatch(7);
+            // a sub-screen's button, with no screen open
+            Object.FindObjectsOfType<MenuButton>().Single(b => b.menuId == MenuScreenId.MenuUI).isParentScreen = false;
+            Assert.Contains("screen MENUPopup", game.Run("press MenuButton.OnButtonClick MenuUI", "show"));
+
+            // back and the menu again at once; then the menu closed with no animation
+            MenuController.instance.GoBack();
+            MenuController.instance.ShowScreen(MenuScreenId.MenuUI);
+            Assert.Contains("screen MENUPopup", game.Run("wait 1", "show"));
+            MenuController.instance.ClosePopUp(MenuController.instance.CurrentScreen, 0.3f, MenuScreen.TransitionAnimation.None);
+            Assert.DoesNotContain("screen ", game.Run("wait 1", "show"));
+            Assert.Equal("", game.Errors);
         }
 
         [Fact]

@@ -59,6 +59,9 @@ namespace PingoPark.Tests
             string card = game.Run("press PingudexPinguButton.OnClick 05", "show");
             Assert.Contains("PenguinName: Lula\n  PenguinDescription: Beware her sugar highs!", card);
             Assert.Contains("PenguinName: Ben", game.Run("press PinguCardUI.OnClickRightButton", "show"));
+            // the card is open over the Pingudex, which stays in sight: closing all closes both
+            MenuController.instance.CloseAllScreens();
+            Assert.DoesNotContain("screen ", game.Run("wait 1", "show"));
             Assert.Equal("", game.Errors);
         }
 

@@ -22,6 +22,10 @@ public class SettingsUI : MenuScreen
         this.ChangeCurrentLanguageText();
     }
 
+    private void OnDestroy() {
+        LanguageController.LanguageChanged -= ChangeCurrentLanguageText;
+    }
+
     public override MenuScreenId ScreenId { get { return MenuScreenId.SettingsUI; } }
 
     public void ToggleMusic() {

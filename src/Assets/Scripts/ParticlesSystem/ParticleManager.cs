@@ -88,8 +88,8 @@ public class ParticleManager : MonoBehaviour
         for (int i = 0; i < amount; i++)
         {
             Vector3 targetPosition = moveAndScaleToCenter ? Vector3.zero : (Vector3)(Random.insideUnitCircle);
-            targetPosition += position;
             GameObject go = GenerateUIParticle(particleKey, transformReference, position, fromWorldPosition, useLocal);
+            targetPosition += go.transform.position;
             ParticleUI particle = go.GetComponent<ParticleUI>();
             particle.SetUIText(textParticle);
             if (amount > 1)

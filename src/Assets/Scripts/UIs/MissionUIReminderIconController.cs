@@ -40,6 +40,11 @@ public class MissionUIReminderIconController : MonoBehaviour
         GameDataManager.OnEndLoadingWorld += UpdateUI;
     }
 
+    void OnDestroy()
+    {
+        GameDataManager.OnEndLoadingWorld -= UpdateUI;
+    }
+
     private void Update()
     {
         if (checkUpdate) UpdateUI();

@@ -11,6 +11,11 @@ public class PuzzleUIReminderIconController : MonoBehaviour
         GameDataManager.OnEndLoadingWorld += UpdateUI;
     }
 
+    void OnDestroy()
+    {
+        GameDataManager.OnEndLoadingWorld -= UpdateUI;
+    }
+
     public void UpdateUI()
     {
         if (puzzleCategory == PenguinCategory.None)

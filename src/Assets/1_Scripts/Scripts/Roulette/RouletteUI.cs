@@ -89,12 +89,12 @@ namespace Roulette
         private void OnRouletteLoopComplete()
         {
             loopTime -= 0.1f;
-            loopTween.timeScale = loopTime;
 
-            if (loopTween.timeScale <= 0)
+            if (loopTime <= 0)
             {
                 loopTime = 0.05f;
             }
+            loopTween.timeScale = loopTime;
         }
 
         private void FinalRouletteSpin(Vector3 finalRotation)

@@ -28,6 +28,7 @@ public class NewPenguinUIObject : MonoBehaviour
 
         shiningSprite.enabled = isShining;
 
+        DOTween.Kill(transform);
         if (isShining)
         {
             transform.DORotate(new Vector3(0, 0, -360), 4, RotateMode.FastBeyond360).SetLoops(-1).SetEase(Ease.Linear);
@@ -36,7 +37,7 @@ public class NewPenguinUIObject : MonoBehaviour
 
     void OnDisable()
     {
-        DOTween.Kill(this);
+        DOTween.Kill(transform);
     }
 
     void SetPinguSprite(PenguinSO pinguSO)

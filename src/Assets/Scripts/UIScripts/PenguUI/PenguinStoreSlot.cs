@@ -118,7 +118,7 @@ public class PenguinStoreSlot : MonoBehaviour
 
     public void ReleaseMemory()
     {
-        if (penguinImage.sprite == null)
+        if (penguinImage.sprite == null || penguinImage.sprite == newPinguSprite)
         {
             return;
         }

@@ -26,6 +26,13 @@ public class FloatingUI_NotificationHandler : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        ReminderNotificationController.ShowBatchArrivedNotification -= ShowNotification;
+        ReminderNotificationController.ShowFishermanHookedNotification -= ShowNotification;
+        ReminderNotificationController.ShowRouletteNotification -= ShowNotification;
+    }
+
     void ShowNotification()
     {
         // El uicontroller ya lo creo

@@ -24,6 +24,13 @@ public class FloatingUI_UnlockableHandler : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        ReminderNotificationController.ShowToyNotification -= OnPendingUnlockablesUpdate;
+        ReminderNotificationController.ShowPuzzleNotification -= OnPendingUnlockablesUpdate;
+        ReminderNotificationController.ShowMissionNotification -= OnPendingUnlockablesUpdate;
+    }
+
     void OnPendingUnlockablesUpdate()
     {
         int unlockablesAmount = 0;

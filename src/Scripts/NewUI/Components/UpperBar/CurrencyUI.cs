@@ -18,6 +18,11 @@ public class CurrencyUI : MonoBehaviour
         SeagullPartyTrigger.instance.PartyDeactivated += OnPartyEnd;
     }
 
+    void OnDestroy()
+    {
+        GameDataManager.OnEndLoadingWorld -= SetTexts;
+    }
+
     void SetTexts()
     {
         coinsText.text = CurrencyManager.Instance.TotalCoins + "";

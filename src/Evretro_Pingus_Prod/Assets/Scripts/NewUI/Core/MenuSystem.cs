@@ -93,7 +93,7 @@ public class MenuSystem : MonoBehaviour
 
         MenuScreen screenToHide = CurrentScreen;
 
-        if(closePreviousWindow)
+        if(closePreviousWindow && screenToHide != null)
         {
             screenToHide.Hide(0.1f, CurrentScreen.entryAnimation);
         }
@@ -157,6 +157,11 @@ public class MenuSystem : MonoBehaviour
 
         var top = screenHistory.Pop();
         top.Hide(fade, top.entryAnimation);
+
+        foreach (var screen in screenHistory)
+        {
+            if (screen.IsCanvasActive) screen.Hide(fade, screen.entryAnimation);
+        }
 
         screenHistory.Clear();
 

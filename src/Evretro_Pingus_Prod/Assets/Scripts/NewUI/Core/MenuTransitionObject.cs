@@ -56,7 +56,7 @@ public class MenuScreen : MonoBehaviour
 
         TargetCanvas.enabled = true;
 
-        DOTween.Kill(gameObject, false);
+        DOTween.Kill(transform, false);
 
         if (OnStartShowAnimation != null) OnStartShowAnimation();
 
@@ -66,7 +66,7 @@ public class MenuScreen : MonoBehaviour
     }
     public virtual void Hide(float animationTime, TransitionAnimation animationType)
     {
-        DOTween.Kill(gameObject, false);
+        DOTween.Kill(transform, false);
         
         HideAnimation(animationTime, animationType);
 
@@ -103,6 +103,9 @@ public class MenuScreen : MonoBehaviour
                 AnimatePositionFromBottom(animationTime, false);
                 break;
             case TransitionAnimation.None:
+                TargetCanvas.enabled = false;
+                HandleFinishHideAnimation();
+                if (OnFinishHideAnimation != null) OnFinishHideAnimation();
                 break;
             default:
                 break;
