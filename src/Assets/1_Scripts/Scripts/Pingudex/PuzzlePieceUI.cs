@@ -43,10 +43,9 @@ public class PuzzlePieceUI : MonoBehaviour
         {
             pieceImage.sprite = pendingSprite;
             pieceImage.enabled = true;
-            if (scaleSequence == null)
-            {
-                scaleSequence = DOTween.Sequence();
-            }
+            scaleSequence?.Kill();
+            transform.localScale = Vector3.one;
+            scaleSequence = DOTween.Sequence();
             scaleSequence.Append(transform.DOScale(Vector3.one * 1.1f, 0.5f).SetEase(Ease.Linear));
             scaleSequence.Append(transform.DOScale(Vector3.one, 0.5f).SetEase(Ease.Linear));
             scaleSequence.SetLoops(-1);

@@ -21,6 +21,11 @@ public class ToolTip : MonoBehaviour
         MenuSystem.OnShowedScreen += OnShowedScreen;
     }
 
+    private void OnDestroy()
+    {
+        MenuSystem.OnShowedScreen -= OnShowedScreen;
+    }
+
     private void OnShowedScreen()
     {
         HideToolTip(0.1f);
@@ -50,7 +55,7 @@ public class ToolTip : MonoBehaviour
     {
         if (IsAnimating)
         {
-            return;
+            myCanvasGroup.DOKill();
         }
         IsAnimating = true;
         myCanvasGroup.DOFade(0, duration).OnComplete(OnCompleteHide);

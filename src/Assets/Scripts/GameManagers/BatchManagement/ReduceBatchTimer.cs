@@ -42,6 +42,12 @@ public class ReduceBatchTimer : MonoBehaviour
         MenuSystem.OnGoBack += OnGoBackScreen;
     }
 
+    private void OnDestroy()
+    {
+        MenuSystem.OnShowedScreen -= OnShowedScreen;
+        MenuSystem.OnGoBack -= OnGoBackScreen;
+    }
+
     private void UpdateUI()
     {
         if (Singleton<SubscriptionsController>.Instance.Initialized &&

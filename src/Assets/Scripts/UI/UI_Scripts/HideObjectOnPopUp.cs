@@ -14,6 +14,12 @@ public class HideObjectOnPopUp : MonoBehaviour
         canvasGroup = GetComponent<CanvasGroup>();
     }
 
+    void OnDestroy()
+    {
+        MenuSystem.OnShowedScreen -= OnShowedScreen;
+        MenuSystem.OnGoBack -= OnGoBackScreen;
+    }
+
     private void OnRoomChange(int roomIndex)
     {
         if ((GlobalData.CameraRoomsIndex)roomIndex == cameraRoomIndex)

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.AddressableAssets;
 using Google2u;
 
 public class PinguCardUI : MenuScreen
@@ -11,6 +12,7 @@ public class PinguCardUI : MenuScreen
     public Button rightButton;
 
     PenguinSO myPenguinData;
+    Sprite loadedSprite;
 
     int maxUnlockedPenguin;
 
@@ -28,6 +30,8 @@ public class PinguCardUI : MenuScreen
 
         penguinData.SpriteReference.LoadAsset<Sprite>().Completed += (x) =>
         {
+            if (loadedSprite != null) Addressables.ReleaseAsset<Sprite>(loadedSprite);
+            loadedSprite = x.Result;
             penguinImage.sprite = x.Result;
             penguinImage.enabled = true;
         };

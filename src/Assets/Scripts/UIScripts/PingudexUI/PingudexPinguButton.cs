@@ -19,6 +19,7 @@ public class PingudexPinguButton : MonoBehaviour
     int maxUnlockedPenguin;
 
     Sequence scaleSequence;
+    Sprite loadedSprite;
 
     public void SetPenguin(PenguinSO penguinData, int maxUnlockedPenguin)
     {
@@ -37,16 +38,17 @@ public class PingudexPinguButton : MonoBehaviour
         {
             penguinData.SpriteReference.LoadAsset<Sprite>().Completed += (x) =>
             {
+                if (loadedSprite != null) Addressables.ReleaseAsset<Sprite>(loadedSprite);
+                loadedSprite = x.Result;
                 penguinImage.sprite = x.Result;
                 unknownPenguinText.enabled = false;
                 penguinImage.enabled = true;
 
                 if (penguinData.order == maxUnlockedPenguin)
                 {
-                    if (scaleSequence == null)
-                    {
-                        scaleSequence = DOTween.Sequence();
-                    }
+                    scaleSequence?.Kill();
+                    gameObject.transform.localScale = Vector3.one;
+                    scaleSequence = DOTween.Sequence();
 
                     shadow.SetActive(false);
                     light.SetActive(true);

@@ -51,7 +51,7 @@ public class FloatingUIButton : MonoBehaviour
 
     public void OnFinishDisappear()
     {
-        FloatingUIController.Instance.RemoveFloatingButton(myId);
+        FloatingUIController.Instance.ActivedUIButtons.Remove(myId);
         Singleton<PoolManager>.Instance.GetPrefabPool(pool_key).Despawn(gameObject);
         dissappearing = false;
     }

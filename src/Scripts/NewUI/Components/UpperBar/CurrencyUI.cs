@@ -33,7 +33,7 @@ public class CurrencyUI : MonoBehaviour
     {
         if (amount > 1)
         {
-            DOTween.Kill(gemsText.gameObject, true);
+            DOTween.Kill(gemsText, true);
             gemsText.DOText(gems + "", 2, false, ScrambleMode.Numerals, "1234567890").SetSpeedBased(true).OnComplete(SetTexts);
         }
         else
@@ -46,7 +46,7 @@ public class CurrencyUI : MonoBehaviour
     {
         if (amount > 1)
         {
-            DOTween.Kill(coinsText.gameObject, true);
+            DOTween.Kill(coinsText, true);
             coinsText.DOText(coins + "", 2, false, ScrambleMode.Numerals, "1234567890").SetSpeedBased(true).OnComplete(SetTexts);
         }
         else
