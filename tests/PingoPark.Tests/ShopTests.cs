@@ -78,7 +78,7 @@ namespace PingoPark.Tests
             Session game = Session.AtBatch(12, 20);
             Subscribe(game);
             PuzzleController.instance.probabilityToFindPieceInPenguins = 100;
-            game.Run("wait 20", "tap ScooterPingu");
+            game.Run("press DailyGemsUI.ClaimGems", "wait 20", "tap ScooterPingu");
 
             Assert.Contains("puzzle pieces: 2 pending", game.Show());
         }
