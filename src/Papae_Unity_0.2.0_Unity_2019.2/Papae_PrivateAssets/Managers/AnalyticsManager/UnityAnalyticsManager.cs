@@ -105,13 +105,13 @@ public class UnityAnalyticsManager : Singleton<UnityAnalyticsManager>
     /// Sends an event to unity analytics when user accelerates the current batch
     /// </summary>
     /// <param name="currencyType">Currency used to accelerate the batch</param>
-    /// <param name="acceleratedMinutes">Time accelerated</param>
-    public void AccelerateBatchEvent(GlobalData.CURRENCY_TYPE currencyType, int acceleratedMinutes)
+    /// <param name="acceleratedSeconds">Time accelerated</param>
+    public void AccelerateBatchEvent(GlobalData.CURRENCY_TYPE currencyType, int acceleratedSeconds)
     {
         Dictionary<string, object> parameters = new Dictionary<string, object>
         {
             { "currency", currencyType.ToString()},
-            {"accelerated_seconds",acceleratedMinutes }
+            {"accelerated_seconds",acceleratedSeconds }
         };
         SendCustomEvent(ACCELERATE_BATCH_EVENT_NAME, parameters);
     }
