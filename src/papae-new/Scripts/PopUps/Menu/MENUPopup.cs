@@ -32,7 +32,7 @@ public class MENUPopup : MenuScreen
         fishermanBackground.SetActive(false);
         parkBackground.SetActive(false);
         toyRoomBackground.SetActive(false);
-        versionText.text = "Version " + 3;
+        versionText.text = "Version " + GameDataManager.CurrentGameVersionId;
         switch (CameraMovement.Instance.CurrentRoom) {
             case GlobalData.CameraRoomsIndex.FISHERMAN:
                 fishermanBackground.SetActive(true);
