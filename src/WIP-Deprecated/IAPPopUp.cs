@@ -93,7 +93,7 @@ public class IAPPopUp : MenuScreen {
         MenuController.instance.GoBack(0.30f);
     }
 
-    private void OnGemsUpdate(int coins, int amount) {
+    private void OnGemsUpdate(int gems, int amount) {
         CheckConvertGemsButton();
     }
 
