@@ -24,10 +24,10 @@ public class MenuSystem : MonoBehaviour
 
     private void Awake()
     {
-        var objects = FindObjectsOfType<MenuScreen>();
-        foreach (var obj in objects)
+        var screensInScene = FindObjectsOfType<MenuScreen>();
+        foreach (var screen in screensInScene)
         {
-            screens[obj.name] = obj;
+            screens[screen.name] = screen;
         }
     }
 
