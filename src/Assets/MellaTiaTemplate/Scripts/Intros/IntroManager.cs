@@ -13,8 +13,7 @@ public class IntroManager : Singleton<IntroManager>
     #region Public members to manage Animations
     public void InitializeIntroScene()
     {
-        var finishedIntroState = Singleton<IntroDataManager>.Instance.finishedIntroState;
-        EvaluateFinishedIntroState(finishedIntroState);
+        EvaluateFinishedIntroState(Singleton<IntroDataManager>.Instance.finishedIntroState);
     }
 
     public void OnFinishFirstCinematic()
