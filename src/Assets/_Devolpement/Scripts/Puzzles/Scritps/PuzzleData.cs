@@ -118,12 +118,12 @@ public class PuzzleData
 
     public int GetPendingPiecesAmount()
     {
-        return (int)puzzles.Sum(x => x.pendingPieces.Count);
+        return puzzles.Sum(x => x.pendingPieces.Count);
     }
 
     public int GetUnlockedPiecesAmount()
     {
-        return (int)puzzles.Sum(x => x.UnlockedPiecesCount);
+        return puzzles.Sum(x => x.UnlockedPiecesCount);
     }
 
 
