@@ -87,7 +87,7 @@ public class MissionsManager : MonoBehaviour
 
     public void UpdateMissions(GlobalData.MissionsType missionType)
     {
-        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch >= 19)
+        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch >= TutorialConditionChecker.BATCH_ID_FOR_MISSIONS)
         {
             currentMission.UpdateMissions(missionType);
             MissionUpdated?.Invoke();

@@ -40,7 +40,7 @@ public class SeagullController : MonoBehaviour
             var timeToWait = (int)Random.Range(minMaxSecondsToWait.x, minMaxSecondsToWait.y);
             yield return new WaitForSeconds(timeToWait);
 
-            if (BatchController.Instance.CurrentBatch.currentBatch >= 19)
+            if (BatchController.Instance.CurrentBatch.currentBatch >= TutorialConditionChecker.BATCH_ID_FOR_SEAGULL)
             {
                 if (CameraMovement.Instance.CurrentRoom != 0)
                 {

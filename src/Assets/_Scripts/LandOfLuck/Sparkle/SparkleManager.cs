@@ -28,7 +28,7 @@ public class SparkleManager : MonoBehaviour
             var timeToWait = Random.Range(mySparkleData.minMaxSpawnSeconds.x, mySparkleData.minMaxSpawnSeconds.y);
             yield return new WaitForSeconds(timeToWait);
 
-            if (BatchController.Instance.CurrentBatch.currentBatch >= 19)
+            if (BatchController.Instance.CurrentBatch.currentBatch >= TutorialConditionChecker.BATCH_ID_FOR_GOLDEN_FISH)
             {
                 if (SparklePositions.instance.HasAvailablePositions)
                 {
