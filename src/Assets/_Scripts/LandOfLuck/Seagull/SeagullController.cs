@@ -42,7 +42,7 @@ public class SeagullController : MonoBehaviour
 
             if (BatchController.Instance.CurrentBatch.currentBatch >= TutorialConditionChecker.BATCH_ID_FOR_SEAGULL)
             {
-                if (CameraMovement.Instance.CurrentRoom != 0)
+                if (CameraMovement.Instance.CurrentRoom != GlobalData.CameraRoomsIndex.MAIN_GAME)
                 {
                     break;
                 }
@@ -78,7 +78,7 @@ public class SeagullController : MonoBehaviour
 
     void OnRoomChanged(int roomIndex)
     {
-        if(roomIndex == 0 && isWaitingToSpawn)
+        if(roomIndex == (int)GlobalData.CameraRoomsIndex.MAIN_GAME && isWaitingToSpawn)
         {
             isWaitingToSpawn = false;
             SeagullActivate?.Invoke();

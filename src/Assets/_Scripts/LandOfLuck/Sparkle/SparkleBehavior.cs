@@ -19,7 +19,7 @@ public class SparkleBehavior : LeanSelectableBehaviour
 
         CameraMovement.Instance.RoomChanged += OnRoomChange;
 
-        if(CameraMovement.Instance.CurrentRoom != 0)
+        if(CameraMovement.Instance.CurrentRoom != GlobalData.CameraRoomsIndex.MAIN_GAME)
         {
             gameObject.SetActive(false);
         }
@@ -72,7 +72,7 @@ public class SparkleBehavior : LeanSelectableBehaviour
 
     private void OnRoomChange(int newRoom)
     {
-        if(newRoom != 0)
+        if(newRoom != (int)GlobalData.CameraRoomsIndex.MAIN_GAME)
         {
             gameObject.SetActive(false);
         }
