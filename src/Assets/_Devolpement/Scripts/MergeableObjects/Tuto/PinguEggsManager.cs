@@ -20,11 +20,11 @@ public class PinguEggsManager : Singleton<PinguEggsManager>
     {
         if (mergeableType == MergeableType.Egg)
         {
-            PinguEggBehavior newPenguin = Singleton<PoolManager>.Instance.GetPrefabPool("pingu_egg")
+            PinguEggBehavior newEgg = Singleton<PoolManager>.Instance.GetPrefabPool("pingu_egg")
                 .Spawn(mergeBase.BasePosition, Quaternion.identity).GetComponent<PinguEggBehavior>();
-            newPenguin.Init(GetEggDataByOrder(order));
+            newEgg.Init(GetEggDataByOrder(order));
 
-            mergeBase.SetMergeableObject(newPenguin);
+            mergeBase.SetMergeableObject(newEgg);
         }
 
         if (spawnType == SpawnType.ByMerge)
