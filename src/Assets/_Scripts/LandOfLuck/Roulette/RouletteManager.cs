@@ -153,9 +153,9 @@ public class RouletteManager : MonoBehaviour
         selectedReward = table.rdsResult.First() as WheelProbabilities;
 
         int chosenRewardRandomAngleIndex = UnityEngine.Random.Range(0, selectedReward.wheelRotations.Length);
-        int reward = selectedReward.wheelRotations[chosenRewardRandomAngleIndex];
+        int rotation = selectedReward.wheelRotations[chosenRewardRandomAngleIndex];
 
-        return new Vector3(0, 0, reward);
+        return new Vector3(0, 0, rotation);
     }
 
     public delegate void OnRouletteReset();
