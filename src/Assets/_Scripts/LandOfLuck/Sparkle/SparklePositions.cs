@@ -19,9 +19,9 @@ public class SparklePositions : MonoBehaviour
     public Transform UseRandomPosition()
     {
         int index = Random.Range(0, availablePositions.Count);
-        Transform t = availablePositions[index];
+        Transform position = availablePositions[index];
         availablePositions.RemoveAt(index);
-        return t;
+        return position;
 
     }
 
