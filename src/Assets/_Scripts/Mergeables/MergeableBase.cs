@@ -151,9 +151,9 @@ public abstract class MergeableBase : LeanSelectableBehaviour, ITargetableByMerg
 
     protected virtual void SwitchMergeableBases(MergeableBase otherBase)
     {
-        MergeableObject dcopy = handledObject;
+        MergeableObject previousObject = handledObject;
         SetMergeableObject(otherBase.handledObject);
-        otherBase.SetMergeableObject(dcopy);
+        otherBase.SetMergeableObject(previousObject);
 
         handledObject.AnimateSwitchPosition();
         otherBase.handledObject.AnimateSwitchPosition();
