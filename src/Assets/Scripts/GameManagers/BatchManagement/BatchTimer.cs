@@ -40,7 +40,7 @@ public class BatchTimer : MonoBehaviour
 
     private void OnBatchArrived()
     {
-        batchAnimator.Play("Out_BatchTimer");
+        batchAnimator.Play(endAnimationKey);
     }
 
     private void OnBatchEmpty()
@@ -50,7 +50,7 @@ public class BatchTimer : MonoBehaviour
             this.timerHolder.SetActive(true);
         }
         this.batchAnimator.enabled = true;
-        this.batchAnimator.Play("Start_BatchTimer");
+        this.batchAnimator.Play(startAnimationKey);
         bool flag = Singleton<BatchController>.Instance.CanAccelerateBatchWithAds();
         if (flag)
         {
@@ -90,7 +90,7 @@ public class BatchTimer : MonoBehaviour
 
     private void OnReducedTimer(int seconds)
     {
-        this.timerAnimator.Play("OnClick_TimeFrame");
+        this.timerAnimator.Play(reduceTimerAnimationKey);
         this.SpawnParticle("-" + seconds);
     }
 
