@@ -96,7 +96,7 @@ public class ReduceBatchTimer : MonoBehaviour
 
     private void OnBatchArrived()
     {
-        this.reduceTimerAnimator.Play("Out_Accelerate");
+        this.reduceTimerAnimator.Play(endAnimationKey);
         this.canReduceTimer = false;
         handTutorial.SetActive(false);
     }
@@ -133,7 +133,7 @@ public class ReduceBatchTimer : MonoBehaviour
                 .AccelerateTapperMultiplier;
         }
         this.SpawnParticle();
-        this.reduceTimerAnimator.Play("OnClick");
+        this.reduceTimerAnimator.Play(reduceTimerAnimationKey);
         Singleton<BatchController>.Instance.ReduceBatchTimer(reduceSeconds);
         if (this.timesTapped < maxTutorialTaps)
         {
