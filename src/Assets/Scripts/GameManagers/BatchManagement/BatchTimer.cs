@@ -51,8 +51,8 @@ public class BatchTimer : MonoBehaviour
         }
         this.batchAnimator.enabled = true;
         this.batchAnimator.Play(startAnimationKey);
-        bool flag = Singleton<BatchController>.Instance.CanAccelerateBatchWithAds();
-        if (flag)
+        bool canAccelerateWithAds = Singleton<BatchController>.Instance.CanAccelerateBatchWithAds();
+        if (canAccelerateWithAds)
         {
             if (!SaveManager.Instance.LoadAccelerateHandTutorial())
             {
@@ -65,8 +65,8 @@ public class BatchTimer : MonoBehaviour
 
             accelerateReminder.UpdateUI();
         }
-        this.accelerateButtonImage.SetActive(flag);
-        this.accelerateButton.interactable = flag;
+        this.accelerateButtonImage.SetActive(canAccelerateWithAds);
+        this.accelerateButton.interactable = canAccelerateWithAds;
     }
 
     private void OnBatchTimerUpdated(float batchTimer)
