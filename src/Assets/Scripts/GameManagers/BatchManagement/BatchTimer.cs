@@ -107,9 +107,9 @@ public class BatchTimer : MonoBehaviour
     private void SpawnParticle(string particleText)
     {
         Vector2 spawnPos = UnityEngine.Random.insideUnitSphere + transform.position;
-        GameObject gameObject =
+        GameObject particleObject =
             Singleton<PoolManager>.Instance.Pools["ReduceTimeParticle"].Spawn(
                 spawnPos, Quaternion.identity);
-        gameObject.GetComponentInChildren<PinguCoinParticle>().SetText(particleText);
+        particleObject.GetComponentInChildren<PinguCoinParticle>().SetText(particleText);
     }
 }

@@ -156,10 +156,10 @@ public class ReduceBatchTimer : MonoBehaviour
     {
         Vector2 spawnPos = UnityEngine.Random.insideUnitSphere + reduceBatchTimerButton.transform.position;
 
-        GameObject gameObject =
+        GameObject particleObject =
             Singleton<PoolManager>.Instance.Pools["ReduceTimeParticle"].Spawn(
                 spawnPos, Quaternion.identity);
-        gameObject.GetComponentInChildren<PinguCoinParticle>()
+        particleObject.GetComponentInChildren<PinguCoinParticle>()
             .SetText("-" + this.reduceSeconds);
     }
 
