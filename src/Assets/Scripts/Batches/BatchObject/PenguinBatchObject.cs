@@ -38,7 +38,7 @@ public class PenguinBatchObject : BatchObject
             UnityEngine.Random.InitState((int)DateTime.Now.Ticks);
 
             float spawnProbabilityCtrl = (float)Math.Round(UnityEngine.Random.Range(0f, 100f), 1);
-            hasPuzzlePiece = spawnProbabilityCtrl <= PuzzleController.instance.probabilityToFindPieceInPenguins ? true : false;
+            hasPuzzlePiece = spawnProbabilityCtrl <= PuzzleController.instance.probabilityToFindPieceInPenguins;
 
             if (hasPuzzlePiece)
             {
@@ -87,7 +87,7 @@ public class PenguinBatchObject : BatchObject
 
             Singleton<CurrencyManager>.Instance?.AddCoins(coinsEarned);
 
-            bool isTutorial = Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 11 ? true : false;
+            bool isTutorial = Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 11;
 
             PuzzlePiecesContainer penguinPuzzlePieces = new PuzzlePiecesContainer(hasPuzzlePiece, puzzlePieceCount, assignedPuzzleCategory, isTutorial);
 
