@@ -177,7 +177,7 @@ public class Batch
             newBatchObject.SetPenguinOrder(randomPenguinsOrders[i]);
 
             //Build a tutorial puzzle piece if the batch is equal to 11, and only in the last penguin
-            if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 11 && i == randomPenguinsOrders.Count - 1)
+            if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch == TutorialConditionChecker.BATCH_ID_FOR_PUZZLE_PIECE_TUTORIAL && i == randomPenguinsOrders.Count - 1)
             {
                 newBatchObject.SetTutorialPuzzleData();
             }

@@ -50,8 +50,8 @@ public class ReminderNotificationController : Singleton<ReminderNotificationCont
             if (currentRoomIndex == GlobalData.CameraRoomsIndex.TOY_ROOM ||
                 currentRoomIndex == GlobalData.CameraRoomsIndex.FISHERMAN)
                 if (FishermanController.instance.RemainingTime <= 0 && !FishermanController.instance.HasReachedMaxRewardsPerDay)
-                    if ((Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 7 && Singleton<BatchController>.Instance.CurrentBatch.IsEmpty()) ||
-                        Singleton<BatchController>.Instance.CurrentBatch.currentBatch > 7)
+                    if ((Singleton<BatchController>.Instance.CurrentBatch.currentBatch == TutorialConditionChecker.BATCH_ID_FOR_FISHERMAN_TUTORIAL && Singleton<BatchController>.Instance.CurrentBatch.IsEmpty()) ||
+                        Singleton<BatchController>.Instance.CurrentBatch.currentBatch > TutorialConditionChecker.BATCH_ID_FOR_FISHERMAN_TUTORIAL)
                         return true;
             return false;
         }
@@ -138,8 +138,8 @@ public class ReminderNotificationController : Singleton<ReminderNotificationCont
             {
                 return false;
             }
-            return (Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 19 && Singleton<BatchController>.Instance.CurrentBatch.IsEmpty() ||
-                Singleton<BatchController>.Instance.CurrentBatch.currentBatch > 19) && !RouletteManager.instance.HasSpunFirstRoulette() && Singleton<BatchController>.Instance.ActivedNotifications;
+            return (Singleton<BatchController>.Instance.CurrentBatch.currentBatch == TutorialConditionChecker.BATCH_ID_FOR_ROULETTE && Singleton<BatchController>.Instance.CurrentBatch.IsEmpty() ||
+                Singleton<BatchController>.Instance.CurrentBatch.currentBatch > TutorialConditionChecker.BATCH_ID_FOR_ROULETTE) && !RouletteManager.instance.HasSpunFirstRoulette() && Singleton<BatchController>.Instance.ActivedNotifications;
         }
     }
 

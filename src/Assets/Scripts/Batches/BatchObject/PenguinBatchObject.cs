@@ -30,7 +30,7 @@ public class PenguinBatchObject : BatchObject
     {
         assignedPuzzleCategory = PuzzleController.instance.GetRandomCategoryFromUnlockedCategories();
 
-        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch > 11
+        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch > TutorialConditionChecker.BATCH_ID_FOR_PUZZLE_PIECE_TUTORIAL
             && !hasPuzzlePiece
             && PuzzleController.instance.HasPuzzlePendingPiecesByCategory(assignedPuzzleCategory)
             && PuzzleController.instance.HasRemainingPieces(assignedPuzzleCategory))
@@ -87,7 +87,7 @@ public class PenguinBatchObject : BatchObject
 
             Singleton<CurrencyManager>.Instance?.AddCoins(coinsEarned);
 
-            bool isTutorial = Singleton<BatchController>.Instance.CurrentBatch.currentBatch == 11;
+            bool isTutorial = Singleton<BatchController>.Instance.CurrentBatch.currentBatch == TutorialConditionChecker.BATCH_ID_FOR_PUZZLE_PIECE_TUTORIAL;
 
             PuzzlePiecesContainer penguinPuzzlePieces = new PuzzlePiecesContainer(hasPuzzlePiece, puzzlePieceCount, assignedPuzzleCategory, isTutorial);
 

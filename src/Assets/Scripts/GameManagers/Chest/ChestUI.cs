@@ -35,7 +35,7 @@ public class ChestUI : MonoBehaviour
             return;
         }
 
-        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch < 15)
+        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch < TutorialConditionChecker.BATCH_ID_FOR_CHEST)
         {
             return;
         }
