@@ -20,8 +20,7 @@ public class ChestUI : MonoBehaviour
 
     public void ActivateChest()
     {
-        bool shouldActivateChest = AdsController.Instance.ChestAD();
-        if (shouldActivateChest)
+        if (AdsController.Instance.ChestAD())
         {
             this.chestObject.SetActive(false);
         }
