@@ -55,8 +55,7 @@ public class CollectiblesController : Singleton<CollectiblesController>
         if (collectWithoutPendings.Count > 0)
         {
             index = Random.Range(0, pendingCollectibles.Count);
-            int collectibleIndex = collectWithoutPendings[index];
-            return collectibleIndex;
+            return collectWithoutPendings[index];
         }
 
         return index;
