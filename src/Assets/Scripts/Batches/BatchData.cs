@@ -45,9 +45,7 @@ public class BatchData : ScriptableObject
         if(gridDivByBase <= 1)
             return 1;
          
-        int batchIndex = (int)BigInteger.Log(gridDivByBase, 2) + 1;
-
-        return batchIndex;
+        return (int)BigInteger.Log(gridDivByBase, 2) + 1;
     }
 
     public BigInteger CalculateBatchValue(BigInteger gridValue)
