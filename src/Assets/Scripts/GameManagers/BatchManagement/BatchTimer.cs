@@ -40,7 +40,7 @@ public class BatchTimer : MonoBehaviour
 
     private void OnBatchArrived()
     {
-        batchAnimator.Play("Out_BatchTimer");
+        batchAnimator.Play(endAnimationKey);
     }
 
     private void OnBatchEmpty()
@@ -50,9 +50,9 @@ public class BatchTimer : MonoBehaviour
             this.timerHolder.SetActive(true);
         }
         this.batchAnimator.enabled = true;
-        this.batchAnimator.Play("Start_BatchTimer");
-        bool flag = Singleton<BatchController>.Instance.CanAccelerateBatchWithAds();
-        if (flag)
+        this.batchAnimator.Play(startAnimationKey);
+        bool canAccelerateWithAds = Singleton<BatchController>.Instance.CanAccelerateBatchWithAds();
+        if (canAccelerateWithAds)
         {
             if (!SaveManager.Instance.LoadAccelerateHandTutorial())
             {
@@ -65,8 +65,8 @@ public class BatchTimer : MonoBehaviour
 
             accelerateReminder.UpdateUI();
         }
-        this.accelerateButtonImage.SetActive(flag);
-        this.accelerateButton.interactable = flag;
+        this.accelerateButtonImage.SetActive(canAccelerateWithAds);
+        this.accelerateButton.interactable = canAccelerateWithAds;
     }
 
     private void OnBatchTimerUpdated(float batchTimer)
@@ -90,7 +90,7 @@ public class BatchTimer : MonoBehaviour
 
     private void OnReducedTimer(int seconds)
     {
-        this.timerAnimator.Play("OnClick_TimeFrame");
+        this.timerAnimator.Play(reduceTimerAnimationKey);
         this.SpawnParticle("-" + seconds);
     }
 
@@ -107,9 +107,9 @@ public class BatchTimer : MonoBehaviour
     private void SpawnParticle(string particleText)
     {
         Vector2 spawnPos = UnityEngine.Random.insideUnitSphere + transform.position;
-        GameObject gameObject =
+        GameObject particleObject =
             Singleton<PoolManager>.Instance.Pools["ReduceTimeParticle"].Spawn(
                 spawnPos, Quaternion.identity);
-        gameObject.GetComponentInChildren<PinguCoinParticle>().SetText(particleText);
+        particleObject.GetComponentInChildren<PinguCoinParticle>().SetText(particleText);
     }
 }

@@ -20,8 +20,7 @@ public class ChestUI : MonoBehaviour
 
     public void ActivateChest()
     {
-        bool shouldActivateChest = AdsController.Instance.ChestAD();
-        if (shouldActivateChest)
+        if (AdsController.Instance.ChestAD())
         {
             this.chestObject.SetActive(false);
         }
@@ -35,7 +34,7 @@ public class ChestUI : MonoBehaviour
             return;
         }
 
-        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch < 15)
+        if (Singleton<BatchController>.Instance.CurrentBatch.currentBatch < TutorialConditionChecker.BATCH_ID_FOR_CHEST)
         {
             return;
         }
